@@ -1,0 +1,24 @@
+public enum NavigationStep
+{
+	/// <summary>
+	/// HOME_PAGE is 0 and the default; the int values follow this order.
+	/// </summary>
+	HOME_PAGE,
+	COIN_MARKET,
+	DIAMOND_MARKET,
+	STAMINA_MARKET,
+	CARD_MARKET,
+	TAIL_PAGE,
+	TOOL_UPGRADE_PAGE,
+	TOOL_BUY_PAGE,
+	PLAYER_PAGE,
+    PLAYER_BOOK_PAGE,
+    PET_PAGE,
+    PET_BOOK_PAGE,
+    PET_MARKET,
+    EVENT_PAGE,
+    EVENT_DETAIL_PAGE,
+    EVENT_RANK_PAGE,
+    EVENT_MARKET,
+    SCORE_ADDTION
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// Receives the server time result in a single object.
+/// </summary>
+public delegate void OnGetServerTime(GetServerTimeResult getServerTimeResult);

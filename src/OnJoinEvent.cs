@@ -1,0 +1,4 @@
+/// <summary>
+/// Receives the outcome of joining an event.
+/// </summary>
+public delegate void OnJoinEvent(JoinEventResult joinEventResult);

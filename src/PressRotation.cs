@@ -1,0 +1,9 @@
+public enum PressRotation
+{
+	/// <summary>
+	/// LEFT is 0 and the default, not MIDDLE.
+	/// </summary>
+	LEFT,
+	RIGHT,
+	MIDDLE
+}

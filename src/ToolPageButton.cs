@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ToolPageButton : MonoBehaviour
+{	
+	void Start () {
+	
+	}
+
+    void StartGameNormal()
+    {
+        // Expects ToolControler on the direct parent.
+        transform.parent.GetComponent<ToolControler>().StartGameNormal();
+    }
+}
