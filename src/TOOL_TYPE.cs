@@ -13,4 +13,5 @@ public enum TOOL_TYPE
     LIFE_RELAY,
     PET_ADDITION,
     TAIL_ADDITION,
+    NONE,
 }

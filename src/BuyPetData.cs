@@ -1,0 +1,6 @@
+public class BuyPetData
+{
+    public int id;
+    public int buyCount;
+    public int buyType;
+}

@@ -1,0 +1,6 @@
+public class Card
+{
+    public int characterId;
+    public int level;
+    public int topStar;
+}

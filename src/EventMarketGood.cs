@@ -1,0 +1,5 @@
+public class EventMarketGood
+{
+    public string type;
+    public int price;
+}

@@ -1,0 +1,3 @@
+public class EventPageActiveController {
+	public static string EVENT_ID_KEY = "EVENT_ID_KEY";
+}

@@ -1,0 +1,4 @@
+[ProtoBuf.ProtoContract]
+public class GetEventTopNResult
+{
+}

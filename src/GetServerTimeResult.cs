@@ -1,0 +1,7 @@
+using System;
+
+[ProtoBuf.ProtoContract]
+public class GetServerTimeResult
+{
+    [ProtoBuf.ProtoMember(1)] public DateTime nowTime;
+}

@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class IconCutOffBlendModifier : MonoBehaviour {
+	public float alpha;
+}

@@ -1,0 +1,5 @@
+[ProtoBuf.ProtoContract]
+public class JoinEventResult
+{
+    [ProtoBuf.ProtoMember(1)] public int groupId;
+}

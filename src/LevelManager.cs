@@ -1,0 +1,5 @@
+public class LevelManager {
+	public string GetCurrentLevel () {
+		throw new System.NotImplementedException();
+	}
+}

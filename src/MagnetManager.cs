@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class MagnetManager : MonoBehaviour {
+	public void KillMagnet () {
+		throw new System.NotImplementedException();
+	}
+}

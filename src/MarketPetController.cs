@@ -1,0 +1,3 @@
+public class MarketPetController {
+	public static bool PET_TYPE;
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Path : MonoBehaviour {
+	public void CorrectPath () {
+		throw new System.NotImplementedException();
+	}
+}

@@ -1,0 +1,6 @@
+public class PlayerLevelInfo
+{
+    public int levelCost;
+    public int levelType;
+    public float levelAddtion;
+}

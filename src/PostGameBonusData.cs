@@ -1,0 +1,5 @@
+public class PostGameBonusData
+{
+    public int gameOverCoinCount;
+    public float gameOverCoinpercent;
+}

@@ -1,0 +1,6 @@
+public class QualityLevelData
+{
+    public int upgradeCost;
+    public string upgradeCostType;
+    public float petScoreMultiplier;
+}

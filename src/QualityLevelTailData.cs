@@ -1,0 +1,6 @@
+public class QualityLevelTailData
+{
+    public int upgradeCost;
+    public string upgradeCostType;
+    public float tailScoreMultiplier;
+}

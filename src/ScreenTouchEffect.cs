@@ -1,0 +1,3 @@
+public class ScreenTouchEffect {
+	public static string POSITION_KEY = "POSITION_KEY";
+}

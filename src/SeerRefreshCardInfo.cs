@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SeerRefreshCardInfo : MonoBehaviour {
+	public void InitLableData (Card card) {
+		throw new System.NotImplementedException();
+	}
+}

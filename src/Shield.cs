@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class Shield : MonoBehaviour {
+	public void KillShield () {
+		throw new System.NotImplementedException();
+	}
+}

@@ -1,0 +1,5 @@
+public class TaskReward
+{
+    public string rewardType;
+    public int rewardCount;
+}

@@ -1,0 +1,6 @@
+public class UIScroreAddData
+{
+    public Skill skill;
+    public float uiScroreAddCount;
+    public float uiScroreAddPercent;
+}

@@ -1,0 +1,4 @@
+public class UIStageItemMove {
+	public static bool dragSwitch;
+	public static bool isOnDrag;
+}

@@ -1,0 +1,4 @@
+public class UserService : IUserService
+{
+    public int GetUserId() { throw new System.NotImplementedException(); }
+}
