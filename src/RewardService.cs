@@ -270,8 +270,8 @@ public class RewardService : MonoBehaviour ,IRewardService{
 			// starting star and level.
 			int topStar = int.Parse(players [target] ["topStar"].ToString());
 			int re = ServiceFactory.SharedFactory.GetCardService().CreateTargetCard(target,
-				                                                                 ServiceFactory.SharedFactory.GetGameDataService().GetStartStarForStar(topStar),
-				                                                                 ServiceFactory.SharedFactory.GetGameDataService().GetStartLevelForStar(topStar));
+				                                                                 ServiceFactory.SharedFactory.GetGameDataService().GetStartLevelForStar(topStar),
+				                                                                 ServiceFactory.SharedFactory.GetGameDataService().GetStartStarForStar(topStar));
 			
 			return re;
 		}

@@ -149,6 +149,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 		PlayerPrefs.SetInt (TOTAL_COST_COIN_PET_KEY, 3, true);
 		PlayerPrefs.SetString (CD_COST_DIAMOND_PET_KEY, "4/10/2015 9:30:00 AM", true);
 		PlayerPrefs.SetInt (TOTAL_COST_DIAMOND_PET_KEY, 3, true);
+		PlayerPrefs.SetString (CD_STRENGTH_KEY, DateTime.Now.ToString(), true);
 		PlayerPrefs.SetBool(USER_INFO_INITIALIZE, true, true);
 	}
 
