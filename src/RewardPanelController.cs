@@ -16,6 +16,7 @@ public class RewardPanelController : MonoBehaviour
     {
         rewardPanelController = transform.GetChild(0).gameObject;
         taskService = ServiceFactory.SharedFactory.GetTaskService();
+        NotificationCenter.DefaultCenter.AddObserver(this, NotificationConstant.UI_GET_REWARD_PANEL_SHOW);
 	}
 	
 	// Update is called once per frame
