@@ -51,7 +51,7 @@ public class NotificationConstant {
 	public static string UI_MARKET_HIDE = "MarketHide";
 	public static string UI_MARKET_SHOW = "MarketShow";
 	public static string UI_MIAN_ZHESHENM_PAGE_SHOW = "UI_MIAN_ZHESHENM_PAGE_SHOW";
-	public static string UI_NAVIGATION_PAGE_SHOW = "UI_NAVIGATION_PAGE_SHOW";
+	public static string UI_NAVIGATION_PAGE_SHOW = "UiNavigationPageShow";
 	public static string UI_PLAYERPAGE_AND_HOME = "UI_PLAYERPAGE_AND_HOME";
 	public static string UI_REFRESH_COIN_COUNT = "RefreshCoinCount";
 	public static string UI_REFRESH_DAILY_TASK_LIST = "RefreshDailyTasks";

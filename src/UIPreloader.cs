@@ -26,7 +26,9 @@ public class UIPreloader : MonoBehaviour
         isLastChallenge = false;
 
         gameObject.AddComponent<DoOnMainThread>();
+        gameObject.AddComponent<NavigationController>();
         SeerPayServer.SharedPaySDK.Init();
+        new EventServiceAsync().getActiveEventInfoList(GetActiveEventInfoList);
 	}
 
     /// <summary>
@@ -105,10 +107,11 @@ public class UIPreloader : MonoBehaviour
         eventIdListIndex++;
         if (result != null)
         {
+            int index = eventIdListIndex;
             DoOnMainThread.ExecuteOnMainThread.Enqueue(() => //主线程使用
             {
                 // Rank is shown 1-based: a count of 0 players ahead gives rank 1.
-                StartCoroutine(WaitSetUserRankInEvent(result.count + 1));
+                StartCoroutine(WaitSetUserRankInEvent(result.count + 1, index));
             });
             
         }
@@ -127,12 +130,12 @@ public class UIPreloader : MonoBehaviour
     }
 
     /// <summary>
-    /// Stores the rank for the event at the current counter. The last id also triggers the next
+    /// Stores the rank for the event at the counter its reply got. The last id also triggers the next
     /// loading step.
     /// </summary>
-    IEnumerator WaitSetUserRankInEvent(int rank){
-        ServiceFactory.SharedFactory.GetEventLocalService().SetUserRankInEvent(eventIdListSave[eventIdListIndex], rank);
-        if (eventIdListIndex >= eventIdListCount - 1)
+    IEnumerator WaitSetUserRankInEvent(int rank, int index){
+        ServiceFactory.SharedFactory.GetEventLocalService().SetUserRankInEvent(eventIdListSave[index], rank);
+        if (index >= eventIdListCount - 1)
         {
             StartCoroutine(WaitGetUserRank());
         }
