@@ -2,6 +2,6 @@ using UnityEngine;
 
 public class DoubleCoinManager : MonoBehaviour {
 	public void KillDoubleCoin () {
-		throw new System.NotImplementedException();
+		enabled = false;
 	}
 }

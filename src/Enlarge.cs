@@ -2,6 +2,6 @@ using UnityEngine;
 
 public class Enlarge : MonoBehaviour {
 	public void KillEnlarge () {
-		throw new System.NotImplementedException();
+		enabled = false;
 	}
 }

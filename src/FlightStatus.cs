@@ -102,6 +102,7 @@ public class FlightStatus : MonoBehaviour {
 		flyEnergy.renderQueue = 1000;
 
 		energValue = flightBarParent.transform.Find("FlyEnergy").transform.Find("EnergyValue").GetComponent<UILabel>();
+		flightEnergyTX = flightBarParent.transform.Find("FlyEnergy").transform.Find("EnergyTX").gameObject;
 		flightBarRightYellow.SetActive(false);
 		flightBarRightRed.SetActive(false);
 

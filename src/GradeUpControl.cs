@@ -43,6 +43,7 @@ public class GradeUpControl : MonoBehaviour
 	}
 
 	public void GradeUpToGo(){
+		StartCoroutine(WaitPlayFX(null));
 	}
 
 	public int CheckGradeUpCount(){

@@ -2,6 +2,6 @@ using UnityEngine;
 
 public class MagnetManager : MonoBehaviour {
 	public void KillMagnet () {
-		throw new System.NotImplementedException();
+		enabled = false;
 	}
 }

@@ -1,4 +1,6 @@
 using UnityEngine;
+using System.Collections.Generic;
+using Holoville.HOTween;
 
 public class ObjectPool {
 	private static ObjectPool _defaultObjectPool;
@@ -10,15 +12,33 @@ public class ObjectPool {
 		}
 	}
 
+	// Prefab path of every object the pool made, and the returned ones waiting for reuse.
+	private Dictionary<GameObject, string> prefabPaths = new Dictionary<GameObject, string>();
+	private List<GameObject> freeObjects = new List<GameObject>();
+
 	public GameObject GetObjectFromPool (string prefabPath) {
-		throw new System.NotImplementedException();
+		freeObjects.RemoveAll(o => !o);
+		GameObject obj = freeObjects.Find(o => prefabPaths[o] == prefabPath);
+		if (obj == null) {
+			obj = (GameObject)Object.Instantiate(Resources.Load(prefabPath));
+			prefabPaths[obj] = prefabPath;
+			return obj;
+		}
+		freeObjects.Remove(obj);
+		obj.SetActive(true);
+		foreach (PoolObjectBehavior behavior in obj.GetComponents<PoolObjectBehavior>()) {
+			behavior.Reset(obj.transform, obj.transform);
+		}
+		return obj;
 	}
 
 	public void returnObjectToPool (GameObject obj) {
-		throw new System.NotImplementedException();
+		obj.SetActive(false);
+		if (prefabPaths.ContainsKey(obj) && !freeObjects.Contains(obj)) freeObjects.Add(obj);
 	}
 
 	public void returnObjectToPoolWithDelay (GameObject obj, float delay) {
-		throw new System.NotImplementedException();
+		// A tween of the name to itself serves as the timer, as UIStartGameCountDown does.
+		HOTween.To(obj, delay, new TweenParms().Prop("name", obj.name).OnComplete(() => returnObjectToPool(obj)));
 	}
 }

@@ -1,11 +1,24 @@
 using UnityEngine;
 
+/// <summary>
+/// An object placed on a road: its level piece (an ancestor) holds the road's Path as child 0.
+/// </summary>
 public class PathAwareObject : MonoBehaviour {
 	public Path getBornPath () {
-		throw new System.NotImplementedException();
+		for (Transform t = transform; t.parent != null; t = t.parent) {
+			Path path = t.parent.GetChild (0).GetComponent<Path> ();
+			if (path != null) {
+				return path;
+			}
+		}
+		return null;
 	}
 
+	/// <summary>How far along its path the object stands, 0 to 1, by z between the first and last waypoint.</summary>
 	public float getBornZProportion () {
-		throw new System.NotImplementedException();
+		Path path = getBornPath ();
+		path.CorrectPath ();
+		float first = path.points [0].z;
+		return Mathf.Clamp01 ((transform.position.z - first) / (path.points [path.points.Length - 1].z - first));
 	}
 }

@@ -2,6 +2,6 @@ using UnityEngine;
 
 public class Shield : MonoBehaviour {
 	public void KillShield () {
-		throw new System.NotImplementedException();
+		enabled = false;
 	}
 }

@@ -2,6 +2,9 @@ using UnityEngine;
 
 public class ToolParticleActiveManager : MonoBehaviour {
 	public void CreateGetFlyEnergyParticle () {
-		throw new System.NotImplementedException();
+		GameObject particle = (GameObject)Instantiate(Resources.Load("particles/GetFlyEnergy"));
+		particle.transform.parent = transform;
+		particle.transform.localPosition = Vector3.zero;
+		Destroy(particle, 1f);
 	}
 }
