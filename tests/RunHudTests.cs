@@ -52,24 +52,12 @@ public class RunHudTests : GameTest
     CountDown : UIStartGameCountDown
   SeerLoadingCover
 ";
-	static readonly string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "runhud-" + System.Environment.ProcessId);
 	Transform run;
 	Player player;
 
-	// Loads a scene object from its description, as Unity loads it with the scene (Awake runs, the name is kept).
-	static Transform Scene(string name, string description)
-	{
-		Directory.CreateDirectory(dir);
-		File.WriteAllText(System.IO.Path.Combine(dir, name + ".prefab"), description);
-		if (!Host.ResourceRoots.Contains(dir)) Host.ResourceRoots.Add(dir);
-		var g = (GameObject)Object.Instantiate(Resources.Load(name));
-		g.name = name;
-		return g.transform;
-	}
-
 	void Run(string level = "lv_1")
 	{
-		run = Scene("RunHudScene", RunScene);
+		run = Scene("RunHudScene", RunScene).transform;
 		run.Find("Level").name = level;
 		player = run.Find("Momo/Player").GetComponent<Player>();
 		run.Find("Momo").GetComponent<FollowCamera>().targetObject = player.gameObject;
@@ -89,7 +77,7 @@ public class RunHudTests : GameTest
 	[Fact]
 	public void PausePageOpensWithItsButtonsAndSwapsToTheConfirmGroup()
 	{
-		var page = Scene("PausePage", "PausePage : PausePageController\n  -Page\n    Return\n    Menu\n    Confirm\n      A\n      B\n      C\n");
+		var page = Scene("PausePage", "PausePage : PausePageController\n  -Page\n    Return\n    Menu\n    Confirm\n      A\n      B\n      C\n").transform;
 		Host.Frame();
 		Post(NotificationConstant.INGAME_PAUSE_PAGE_SHOW);
 		Assert.True(On(page, 0) && On(page, 0, 0) && On(page, 0, 1));
@@ -108,7 +96,7 @@ public class RunHudTests : GameTest
 	public void ChallengePagesAddTheRunsCoinsWithTheBonusAndShowTheirEffect()
 	{
 		Run();
-		var pages = Scene("ResultPages", "ResultPages\n  Win : InGameChallengeSucceedController\n    -Page\n  Lose : InGameChallengeDefeatController\n    -Page\n");
+		var pages = Scene("ResultPages", "ResultPages\n  Win : InGameChallengeSucceedController\n    -Page\n  Lose : InGameChallengeDefeatController\n    -Page\n").transform;
 		ServiceFactory.SharedFactory.GetPetDataService().UsePet(100);   // its skill: 50 more coins after each run
 		typeof(Player).GetField("coins", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(player, 100);   // picked up in the run
 		player.isControl = true;
@@ -142,7 +130,7 @@ public class RunHudTests : GameTest
 		Tasks.SetTaskIsGetReward(1, true);   // the main task is now "use a start dash once"
 		Tools.AddToolCount(TOOL_TYPE.SCORE_MULTIPLIER_UP, 2);
 		Tools.AddToolCount(TOOL_TYPE.DIE_RUSH, 2);
-		var boosts = Scene("Boosts", Boosts);
+		var boosts = Scene("Boosts", Boosts).transform;
 		Host.RunSeconds(3);
 		Assert.Equal(Vector3.zero, boosts.localPosition);
 		Assert.False(On(boosts, 0, 0) || On(boosts, 1, 0));
@@ -168,7 +156,7 @@ public class RunHudTests : GameTest
 		Run();
 		Tasks.SetTaskIsGetReward(1, true);
 		PreviewLabs.PlayerPrefs.SetString(ToolService.ACTIVE_MYSERIOUS_BOX_KEY, "7", true);   // the active box's skill: a free start dash
-		var boosts = Scene("Boosts", Boosts);
+		var boosts = Scene("Boosts", Boosts).transform;
 		Host.Frame();
 		Assert.Equal(new Vector3(0, -420, 0), boosts.localPosition);   // no tool held
 		player.isControl = true;
@@ -190,7 +178,7 @@ public class RunHudTests : GameTest
 		Run();
 		string icons = "";
 		foreach (var n in new[] { "Double", "Enlarge", "Magnet", "Shield" }) icons += "    -" + n + " : ToolTimerSelfControl\n      A\n      B\n      C\n      D\n";
-		var timers = Scene("Timers", "Timers : ToolTimerController\n  Icons\n" + icons);
+		var timers = Scene("Timers", "Timers : ToolTimerController\n  Icons\n" + icons).transform;
 		Host.Frame();
 		var magnet = timers.GetChild(0).GetChild(2); var coin = timers.GetChild(0).GetChild(0);
 		Post(NotificationConstant.INGAME_CREAT_NEW_TOOL_COUNTDOWN, new Hashtable { { "ToolType", "MAGNET" } });
@@ -254,8 +242,8 @@ public class RunHudTests : GameTest
 	{
 		Run();
 		player.score = 1200;
-		var mileage = Scene("Mileage", "Mileage : MileageLabelControl, Transform localPosition=-100;300;0\n  Label : UILabel\n");
-		var flag = Scene("Flag", "Flag : FlyFlagLabelControl\n  Label : UILabel\n");
+		var mileage = Scene("Mileage", "Mileage : MileageLabelControl, Transform localPosition=-100;300;0\n  Label : UILabel\n").transform;
+		var flag = Scene("Flag", "Flag : FlyFlagLabelControl\n  Label : UILabel\n").transform;
 		var result = Scene("Result", "Result : UILabel, ResultScore\n").GetComponent<UILabel>();
 		Host.Frame();
 		float k = 1.5f / 0.5633803f;   // the 960x640 screen's aspect over the reference one
@@ -342,7 +330,7 @@ public class RunHudTests : GameTest
 	[Fact]
 	public void SmallBehavioursScaleSoundAndClose()
 	{
-		var size = Scene("SizeFx", "SizeFx : SizeChangeController timeA=0.3 scaleA=0.2 timeB=0.2 scaleB=-0.2 timeC=0.1 scaleC=-1\n");
+		var size = Scene("SizeFx", "SizeFx : SizeChangeController timeA=0.3 scaleA=0.2 timeB=0.2 scaleB=-0.2 timeC=0.1 scaleC=-1\n").transform;
 		size.localPosition = new Vector3(5, 5, 5);
 		var touch = new GameObject("touch").AddComponent<TouchSoundEffect>();
 		touch.sound = new AudioClip();

@@ -69,17 +69,13 @@ public class RunTests : GameTest
     Cloud : CloudEffectsControl
     EnergyIcon : IconCutOffBlendModifier, FlyEnergyUI
 ";
-	static readonly string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "run-" + System.Environment.ProcessId);
 	readonly Transform run;
 	readonly Player player;
 	readonly Collider body;
 
 	public RunTests()
 	{
-		Directory.CreateDirectory(dir);
-		File.WriteAllText(System.IO.Path.Combine(dir, "RunScene.prefab"), Run);
-		if (!Host.ResourceRoots.Contains(dir)) Host.ResourceRoots.Add(dir);
-		run = ((GameObject)Object.Instantiate(Resources.Load("RunScene"))).transform;
+		run = Scene("RunScene", Run).transform;
 		player = Get<Player>("Momo/Player");
 		body = Get<Collider>("Momo/Player/PlayerNoumenon");
 		player.superJumpAudio = player.GetComponents<AudioSource>()[2];

@@ -13,4 +13,17 @@ public abstract class GameTest : IDisposable
 	}
 
 	public virtual void Dispose() { UnityEngine.Host.Reset(); }
+
+	static readonly string scenes = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "scenes-" + Environment.ProcessId);
+
+	/// <summary>Builds a scene object from its description (the prefab syntax), as Unity loads it with the scene.</summary>
+	protected static UnityEngine.GameObject Scene(string name, string description)
+	{
+		System.IO.Directory.CreateDirectory(scenes);
+		System.IO.File.WriteAllText(System.IO.Path.Combine(scenes, name + ".prefab"), description);
+		if (!UnityEngine.Host.ResourceRoots.Contains(scenes)) UnityEngine.Host.ResourceRoots.Add(scenes);
+		var scene = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load(name));
+		scene.name = name;
+		return scene;
+	}
 }

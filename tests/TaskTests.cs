@@ -9,17 +9,6 @@ using Assert = Xunit.Assert;
 
 public class TaskTests : GameTest
 {
-	static readonly string root = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "taskTestScenes" + Environment.ProcessId);
-
-	// Builds a scene object from a description in the prefab syntax, as Unity would load it with the scene.
-	static GameObject Scene(string name, string desc)
-	{
-		System.IO.Directory.CreateDirectory(root);
-		if (!Host.ResourceRoots.Contains(root)) Host.ResourceRoots.Add(root);
-		System.IO.File.WriteAllText(System.IO.Path.Combine(root, name + ".prefab"), desc);
-		return (GameObject)UnityEngine.Object.Instantiate(Resources.Load(name));
-	}
-
 	static ITaskService Tasks { get { return ServiceFactory.SharedFactory.GetTaskService(); } }
 
 	static void NoErrors() { Assert.DoesNotContain(Host.Log, l => l.Contains("Exception")); }
