@@ -2,9 +2,9 @@ using System;
 using UnityEngine;
 
 // The start: does the host's part that Unity would do. It builds the first scene's start-up screen
-// root (UIPreloader hides the loading cover at GetChild(0) four levels down), starts the event
-// server stand-in on this machine, adds UIPreloader and runs frames until start-up posts
-// UI_HOME_ACTIVE_SHOW, printing the log as it goes.
+// root (UIPreloader hides the loading cover at GetChild(0) four levels down; the page navigation
+// sits on it), starts the event server stand-in on this machine, adds UIPreloader and runs frames
+// until start-up posts UI_HOME_ACTIVE_SHOW, printing the log as it goes.
 public class HomeWatcher : MonoBehaviour
 {
 	public static bool homeShown;
@@ -30,6 +30,7 @@ public static class Program
 			}
 			cover.transform.parent = parent;
 			root.AddComponent<HomeWatcher>();
+			root.AddComponent<NavigationController>();
 			root.AddComponent<UIPreloader>();
 			for (int frame = 0; frame < 600 && !HomeWatcher.homeShown; frame++)
 			{

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Navigation between pages (added by UIPreloader to the start-up root). On UI_NAVIGATION_PAGE_SHOW
+/// Navigation between pages (a component of the first scene's UI root). On UI_NAVIGATION_PAGE_SHOW
 /// it hides the page shown and shows the asked one, handing on the data, and keeps the order of the
 /// pages shown; home is the first. A page observes UI_NAVIGATION_SHOW/HIDE + its NavigationStep
 /// name, which is also the name of its handler (e.g. UiNavigationShowEVENT_MARKET).

@@ -26,7 +26,6 @@ public class UIPreloader : MonoBehaviour
         isLastChallenge = false;
 
         gameObject.AddComponent<DoOnMainThread>();
-        gameObject.AddComponent<NavigationController>();
         SeerPayServer.SharedPaySDK.Init();
         new EventServiceAsync().getActiveEventInfoList(GetActiveEventInfoList);
 	}

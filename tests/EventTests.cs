@@ -95,7 +95,7 @@ public class EventTests : GameTest
 		Assert.Equal(EventStatus.CLOSED, local.GetEventStatus(null));
 	}
 
-	// The first scene's start-up root, the loading cover four levels down, as the example builds it; runs start-up.
+	// The first scene's start-up root (the loading cover four levels down, the navigation), as the example builds it; runs start-up.
 	static EventRecorder StartUp(out GameObject cover)
 	{
 		GameObject root = new GameObject("UI Root");
@@ -103,6 +103,7 @@ public class EventTests : GameTest
 		foreach (string name in new[] { "Camera", "Anchor", "Panel", "LoadingCover" }) { GameObject level = new GameObject(name); level.transform.parent = parent; parent = level.transform; }
 		cover = parent.gameObject;
 		EventRecorder seen = root.AddComponent<EventRecorder>();
+		root.AddComponent<NavigationController>();
 		root.AddComponent<UIPreloader>();
 		Host.RunFrames(12);
 		return seen;

@@ -17,7 +17,7 @@ public class RunHudTests : GameTest
     Road : Path
       A
       B : Transform localPosition=0;0;1000
-  Momo : RoadFollower speedBackup=20, FollowCamera
+  Momo : RoadFollower speedBackup=20, FollowCamera distance=-7
     Player : Player, InGameStats, ToolParticleActiveManager, Shield, MagnetManager, Enlarge, DoubleCoinManager, AudioSource enabled=false, AudioSource enabled=false
       PlayerNoumenon
       Slot1

@@ -21,7 +21,7 @@ public class RunTests : GameTest
     Whale : WhaleTrigger
     Slot
     Effects
-  Momo : RoadFollower speedBackup=25, FollowCamera
+  Momo : RoadFollower speedBackup=25, FollowCamera distance=-7
     Player : Player, FlightStatus, InGameStats, ToolParticleActiveManager, AudioSource, AudioSource, AudioSource
       PlayerNoumenon : BoxCollider
       Slot1
@@ -260,7 +260,7 @@ public class RunTests : GameTest
 	{
 		var follow = Get<FollowCamera>("Momo");
 		Host.Frame();
-		Near(new Vector3(0, 3, 7), run.Find("Rig").position);
+		Near(new Vector3(0, 3, -7), run.Find("Rig").position);   // the scene sets distance -7: behind the runner
 		var turning = new GameObject("Turn").AddComponent<TurningCamera>();
 		Get<RoadFollower>("Momo").speed = 50;   // twice 25: the turn takes half the time
 		turning.StartTurnCamera(30, 10, 2, 1);
