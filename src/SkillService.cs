@@ -4,14 +4,15 @@ using UnityEngine;
 
 /// <summary>
 /// Skills from SkillData (id, kind, value, description). The game's skills are those of the pet in
-/// use (PetData's skills), the tail in use, each lineup card at its max level (its maxLevelSkillId)
-/// and the active mystery box; SetAllGameSkillList gathers them for the next run (or the first
-/// getter does) and the getters sum their values by kind.
+/// use (PetData's skills), the tail in use and each lineup card at its max level (its
+/// maxLevelSkillId), read as they are now, plus the mystery box's: SetAllGameSkillList keeps the
+/// active box's skills for the next run, since the box is spent as the run starts. The getters sum
+/// their values by kind.
 /// </summary>
 public class SkillService : ISkillService
 {
     private Dictionary<string, string[]> table = new Dictionary<string, string[]>();
-    private List<string[]> gameSkills;
+    private string[] boxSkills = new string[0];
 
     public SkillService()
     {
@@ -24,6 +25,11 @@ public class SkillService : ISkillService
 
     public void SetAllGameSkillList()
     {
+        boxSkills = ServiceFactory.SharedFactory.GetToolService().GetNowActiveMyseriousBoxSkill();
+    }
+
+    private List<string[]> GameSkills()
+    {
         List<string> ids = new List<string>();
         ServiceFactory factory = ServiceFactory.SharedFactory;
         ids.AddRange(factory.GetPetDataService().GetNowUsedPetSkills() ?? new string[0]);
@@ -34,14 +40,8 @@ public class SkillService : ISkillService
             PlayerUpgradeInfo info = factory.GetGameDataService().GetPlayerUpgradeInfoByPlayerId(card.characterId);
             if (card.level >= info.maxLevel) ids.Add(info.maxLevelSkillId);
         }
-        ids.AddRange(factory.GetToolService().GetNowActiveMyseriousBoxSkill());
-        gameSkills = ids.ConvertAll(id => table[id]);
-    }
-
-    private List<string[]> GameSkills()
-    {
-        if (gameSkills == null) SetAllGameSkillList();
-        return gameSkills;
+        ids.AddRange(boxSkills);
+        return ids.ConvertAll(id => table[id]);
     }
 
     private float Sum(string kind)

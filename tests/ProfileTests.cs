@@ -48,6 +48,9 @@ public class ProfileTests : GameTest
 		F.GetPetDataService().UsePet(0);
 		F.GetBadgeService().UpdateToNextBadge();
 		Assert.Equal(1.54f, user.GetBaseScoreMultiplier(), 4);
+		F.GetPetDataService().BuyTargetPet(100);
+		F.GetPetDataService().UsePet(100);   // pet 0's +0.1 skill leaves with it
+		Assert.DoesNotContain(F.GetSkillService().GetPreGameScoreMultiplierDelta(), d => d.uiScroreAddCount > 0);
 		NoErrors();
 	}
 

@@ -156,6 +156,8 @@ public class RunHudTests : GameTest
 		Run();
 		Tasks.SetTaskIsGetReward(1, true);
 		PreviewLabs.PlayerPrefs.SetString(ToolService.ACTIVE_MYSERIOUS_BOX_KEY, "7", true);   // the active box's skill: a free start dash
+		ServiceFactory.SharedFactory.GetSkillService().SetAllGameSkillList();   // as ToolControler starts the run: skills, then the box is spent
+		ServiceFactory.SharedFactory.GetToolService().UseMyseriousBox();
 		var boosts = Scene("Boosts", Boosts).transform;
 		Host.Frame();
 		Assert.Equal(new Vector3(0, -420, 0), boosts.localPosition);   // no tool held
