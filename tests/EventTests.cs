@@ -160,6 +160,7 @@ public class EventTests : GameTest
 		Assert.Equal(new[] { "UI_HOME_ACTIVE_SHOW", "UI_BADGE_PANEL_SHOW" }, StartUp(out cover).names);
 		Assert.True(UIPreloader.isLastChallenge);
 		Assert.Equal(1, ServiceFactory.SharedFactory.GetGameModeService().GetLastGameMode());
+		NoExceptionLogged();
 	}
 
 	[Fact]
@@ -177,6 +178,7 @@ public class EventTests : GameTest
 		Assert.Equal(EventRankMode.RETURN, seen.data[EventRankPanelActiveController.EVENT_RANK_PAGE_MODE_KEY]);
 		Assert.Equal(1, seen.data[EventPageActiveController.EVENT_ID_KEY]);
 		Assert.True(EventLocalService.isNormalDetailPage);
+		NoExceptionLogged();
 	}
 
 	// The home root with navigation and the event market page holder; the market opened by its button.

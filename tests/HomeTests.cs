@@ -92,12 +92,18 @@ public class HomeTests : GameTest
 		home.transform.Find("Start").GetComponent<StartButtonControler>().StartGame();
 		Assert.True(home.transform.Find("UIPreLoader/Cover").gameObject.activeSelf);
 		Assert.Equal(2, modes.GetCurrentGameMode());
+		Host.Frame();
+		Assert.Equal(GameStarter.GAME_LEVEL, Application.loadedLevelName);
+		NoExceptions();
+		Host.Reset();   // back home (the level load cleared the scene) for the tool page's start
+		home = Scene("Home");
 		modes.SetCurrentGameMode(1);
 		PreviewLabs.PlayerPrefs.SetString(ToolService.ACTIVE_MYSERIOUS_BOX_KEY, "7", true);
 		home.transform.Find("Tools/Button").gameObject.SendMessage("StartGameNormal");
 		Assert.Equal(2, modes.GetCurrentGameMode());
 		Assert.Equal(2, modes.GetLastGameMode());
 		Assert.Empty(ServiceFactory.SharedFactory.GetToolService().GetNowActiveMyseriousBoxSkill());
+		Assert.True(ServiceFactory.SharedFactory.GetSkillService().GetIfcanDierushFromMyserious());   // box 7's free dash kept for the run
 		Host.Frame();
 		Assert.Equal(GameStarter.GAME_LEVEL, Application.loadedLevelName);
 		NoExceptions();
@@ -115,6 +121,12 @@ public class HomeTests : GameTest
 		Assert.Equal("￥18", Text(items.GetChild(0).GetChild(0)));
 		Assert.Equal("25000赛尔豆", Text(items.GetChild(3).GetChild(1)));
 		Assert.Equal("￥10", Text(items.GetChild(3).GetChild(2).GetChild(0)));
+		var market = SeerMarketDataProvider.GetMarketlistDatas();
+		for (int i = 0; i < 5; i++) {
+			var m = (SeerMarketData)market[i];
+			Assert.Equal(new[] { "￥" + m.price, m.desc }, new[] { Text(items.GetChild(i).GetChild(0)), Text(items.GetChild(i).GetChild(1)) });
+			if (i >= 2) Assert.Equal("￥" + m.price, Text(items.GetChild(i).GetChild(2).GetChild(0)));
+		}
 
 		SetCoins(100);
 		items.GetChild(2).GetChild(2).gameObject.SendMessage("Click");
@@ -144,6 +156,9 @@ public class HomeTests : GameTest
 		Host.Frame();
 		Transform info = screen.transform.GetChild(0), row = info.GetChild(3).GetChild(0);
 		Transform center = screen.transform.GetChild(4).GetChild(1).GetChild(0);
+		var all = pets.GetAllPets();
+		Assert.Equal(6, center.childCount);   // the hidden template and the last five pets
+		for (int i = 0; i < 5; i++) Assert.Equal(all[all.Count - 5 + i].id, center.Find(i.ToString()).GetComponent<SliderDataSetForPet>().pet.id);
 		Assert.Equal("Sprout", Text(info.GetChild(1)));
 		Assert.Equal("5000", Text(row.GetChild(0).GetChild(2)));
 		Assert.True(row.GetChild(0).gameObject.activeSelf);
@@ -195,12 +210,14 @@ public class HomeTests : GameTest
 		Assert.Equal("￥1000", Text(unlock.transform.Find("Prices/Price")));
 
 		int level = cards.GetCard(id).level;
-		int cost = ServiceFactory.SharedFactory.GetGameDataService().GetPlayerUpgradeInfoByPlayerId(cards.GetCard(id).characterId).levelInfoList[level].levelCost;
+		var steps = ServiceFactory.SharedFactory.GetGameDataService().GetPlayerUpgradeInfoByPlayerId(cards.GetCard(id).characterId).levelInfoList;
+		int cost = steps[level].levelCost;
 		SetCoins(cost + 1);
 		unlock.UpgradePlay();
 		Assert.Equal(level + 1, cards.GetCard(id).level);
 		Assert.Equal(1, User.GetCoinCount());
 		Assert.Equal((level + 1).ToString(), Text(info.transform.GetChild(0)));
+		Assert.Equal((steps[level + 1].levelType == 1 ? "￥" : "") + steps[level + 1].levelCost, Text(info.transform.GetChild(1)));
 		unlock.UpgradePlay();
 		Assert.Equal(1, Pops(info, "支付失败"));
 		Assert.Equal(level + 1, cards.GetCard(id).level);

@@ -130,6 +130,7 @@ public class RunHudTests : GameTest
 		Tasks.SetTaskIsGetReward(1, true);   // the main task is now "use a start dash once"
 		Tools.AddToolCount(TOOL_TYPE.SCORE_MULTIPLIER_UP, 2);
 		Tools.AddToolCount(TOOL_TYPE.DIE_RUSH, 2);
+		Tasks.GetTodayDailyTasks().Add(new Task { id = 9, targetType = TaskService.TARGET_TYPE_SCORE_UP_EFFECTION, targetCount = 9 });   // the table has none of this kind
 		var boosts = Scene("Boosts", Boosts).transform;
 		Host.RunSeconds(3);
 		Assert.Equal(Vector3.zero, boosts.localPosition);
@@ -147,6 +148,7 @@ public class RunHudTests : GameTest
 		Host.RunSeconds(4);
 		Assert.Equal(1, Tools.GetToolCount(TOOL_TYPE.SCORE_MULTIPLIER_UP));
 		Assert.Equal(1, Tools.GetToolCount(TOOL_TYPE.DIE_RUSH));
+		Assert.Equal(1, Tasks.GetTaskProgressCurrentCount(9));
 		NoErrors();
 	}
 

@@ -100,6 +100,7 @@ public class RunTests : GameTest
 		return false;
 	}
 	static IToolService Tools { get { return ServiceFactory.SharedFactory.GetToolService(); } }
+	static ITaskService Tasks { get { return ServiceFactory.SharedFactory.GetTaskService(); } }
 
 	[Fact]
 	public void FlightLiftsThePlayerDrainsEnergyAndLandsOnTheRoadWhenItRunsOut()
@@ -162,11 +163,14 @@ public class RunTests : GameTest
 		TakeOff();
 		Assert.Equal(14, guide.GetGuideIndex());
 		Assert.Equal(0.7f, player.flightStatus.GetFlightEnergy(), 4);
+		player.flightStatus.AddFlightEnergy(-0.4f);
 		var bottle = new GameObject("Energy").AddComponent<FlyEnergy>();
 		Touch(bottle);
-		Assert.Equal(1f, player.flightStatus.GetFlightEnergy());
+		Assert.Equal(0.8f, player.flightStatus.GetFlightEnergy(), 4);
 		Assert.False(bottle.gameObject.activeSelf);
 		Assert.Equal(1, player.transform.childCount - 4);   // the pick-up particle
+		Touch(new GameObject("Energy2").AddComponent<FlyEnergy>());
+		Assert.Equal(1f, player.flightStatus.GetFlightEnergy());
 		player.flightStatus.EndFlight();
 		Assert.Equal(-1, guide.GetGuideIndex());
 		NoErrors();
@@ -234,7 +238,7 @@ public class RunTests : GameTest
 		var trail = player.superJumpEffect;
 		Assert.Same(player.transform, trail.transform.parent);
 		Assert.True(player.superJumpAudio.isPlaying);
-		Assert.Equal(1, ServiceFactory.SharedFactory.GetTaskService().GetTaskProgressCurrentCount(102));
+		Assert.Equal(1, Tasks.GetTaskProgressCurrentCount(102));
 		Host.RunSeconds(1.05f);
 		Assert.InRange(player.transform.localPosition.y, 9.6f, 10f);
 		Assert.False(trail.activeSelf);
@@ -244,11 +248,14 @@ public class RunTests : GameTest
 		Touch(Get<WhaleTrigger>("Level/Whale"));
 		Assert.Equal("whale", Get<Animation>("Momo/Player/Model").lastPlayed);
 		Host.Frame();
-		Assert.Null(run.Find("Level/Whale"));
+		Assert.Null(run.Find("Level/Whale"));   // gone after the first contact: the whale starts once
 
 		player.hasSwitchedToXiang = true;
+		run.Find("Level").position = new Vector3(0, 0, 500);   // the level piece moved after its path was read
 		Touch(Get<XiangTrigger>("Level/Xiang"));
 		Assert.Same(Get<Path>("Level/Road"), player.xiangPath);
+		Get<RoadFollower>("Momo").setCurrentProportion(1);
+		Near(new Vector3(0, 0, 1500), run.Find("Momo").position);   // the re-read waypoints
 		Assert.Equal("lv_xiang", player.xiangLevelName);
 		Get<XiangTrigger>("Level/Xiang").gameObject.SendMessage("OnTriggerExit", body);
 		Assert.False(player.hasSwitchedToXiang);
@@ -293,6 +300,7 @@ public class RunTests : GameTest
 	public void RelayToolIsOfferedThreeSecondsAndRevivesAtTheDeathPointWithInvincibility()
 	{
 		Tools.AddToolCount(TOOL_TYPE.LIFE_RELAY, 1);
+		Tasks.GetTodayDailyTasks().Add(new Task { id = 9, targetType = TaskService.TARGET_TYPE_LIFE_JIELI_USE, targetCount = 9 });   // the table has none of this kind
 		var page = Get<RebirthPageController>("UI/PlayingUI/Rebirth");
 		run.Find("Momo").position = new Vector3(0, 0, 120);
 		Post(NotificationConstant.INGAME_REBIRTH_PAGE_SHOW);
@@ -301,6 +309,7 @@ public class RunTests : GameTest
 		Assert.InRange(Get<UISprite>("UI/PlayingUI/Rebirth/Normal/ToolRebirth/Bar").width, 65, 73);   // 120 to 18 in 3 s
 		page.toolRebirthButtonClick();
 		Assert.Equal(0, Tools.GetToolCount(TOOL_TYPE.LIFE_RELAY));
+		Assert.Equal(1, Tasks.GetTaskProgressCurrentCount(9));
 		Assert.False(On("UI/PlayingUI/Rebirth/Normal"));
 		Host.Frame();
 		Assert.Equal(100f, run.Find("Momo").position.y);   // lifted clear while waiting
@@ -311,6 +320,27 @@ public class RunTests : GameTest
 		Assert.Equal(3f, (float)typeof(Player).GetField("invincibleTime", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(player), 1);
 		Host.RunSeconds(3);
 		Assert.False(On("UI/PlayingUI/Rebirth/Seer"));   // the paused offer does not come back
+		NoErrors();
+	}
+
+	[Fact]
+	public void WithoutARelayThePaidReviveShowsAtOnceAndAHeldRelayLapsesToItAfterThreeSeconds()
+	{
+		var page = Get<RebirthPageController>("UI/PlayingUI/Rebirth");
+		Post(NotificationConstant.INGAME_REBIRTH_PAGE_SHOW);
+		Assert.True(On("UI/PlayingUI/Rebirth/Seer") && !On("UI/PlayingUI/Rebirth/Normal/ToolRebirth"));
+		player.aTieDaRebirth = player.kaLuLuRebirth = player.saiXiaoXiRebirth = player.GetComponent<AudioSource>();   // as the scene sets them
+		SeerPayServer.NextAnswer = "success";
+		page.SeerReberth();
+		Host.RunFrames(14);
+		Tools.AddToolCount(TOOL_TYPE.LIFE_RELAY, 1);
+		Post(NotificationConstant.INGAME_REBIRTH_PAGE_SHOW);   // the next death, a relay held
+		Assert.True(On("UI/PlayingUI/Rebirth/Normal/ToolRebirth") && !On("UI/PlayingUI/Rebirth/Seer"));
+		Host.RunSeconds(2.9f);
+		Assert.False(On("UI/PlayingUI/Rebirth/Seer"));
+		Host.RunSeconds(0.2f);
+		Assert.True(On("UI/PlayingUI/Rebirth/Seer") && !On("UI/PlayingUI/Rebirth/Normal/ToolRebirth"));
+		Assert.Equal(1, Tools.GetToolCount(TOOL_TYPE.LIFE_RELAY));
 		NoErrors();
 	}
 
