@@ -39,8 +39,8 @@ public class NotificationConstant {
 	public static string UI_ABOUT_PANEL_SHOW = "UI_ABOUT_PANEL_SHOW";
 	public static string UI_AUDIO_CLOSE = "CloseAudio";
 	public static string UI_AUDIO_OPEN = "OpenAudio";
-	public static string UI_BADGE_PANEL_HIDE = "UI_BADGE_PANEL_HIDE";
-	public static string UI_BADGE_PANEL_SHOW = "UI_BADGE_PANEL_SHOW";
+	public static string UI_BADGE_PANEL_HIDE = "BadgePanelHide";
+	public static string UI_BADGE_PANEL_SHOW = "BadgePanelShow";
 	public static string UI_BUY_CARD_PANEL_SHOW = "UI_BUY_CARD_PANEL_SHOW";
 	public static string UI_GET_REWARD_PANEL_SHOW = "GetRewardPanelShow";
 	public static string UI_HIDE_ALL_PLAYER_PANEL = "HideAllPlayerPanel";

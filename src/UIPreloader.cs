@@ -31,11 +31,13 @@ public class UIPreloader : MonoBehaviour
 	}
 
     /// <summary>
-    /// Callback from the event list request, which may arrive off the main thread. A null result
-    /// sets events to null, and HideLoadingCover then falls back to the local event list.
+    /// Callback from the event list request, which may arrive off the main thread. netStat records
+    /// whether the reply came. A null result sets events to null, and HideLoadingCover then falls
+    /// back to the local event list.
     /// </summary>
     public void GetActiveEventInfoList(GetActiveEventInfoListResult result)
     {
+        EventLocalService.netStat = result != null;
         if (result != null)
         {
             events = result.eventList;

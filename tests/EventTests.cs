@@ -142,6 +142,9 @@ public class EventTests : GameTest
 	{
 		server.Dispose(); server = null;
 		PreviewLabs.PlayerPrefs.SetInt("EVENT_GROUP_ID_1_" + UserId, 1, true);
+		PreviewLabs.PlayerPrefs.SetBool("EVENT_RANK_DATA_UPDATED_1", true, true);
+		PreviewLabs.PlayerPrefs.SetInt("LAST_UNDERWAY_EVENT_ID", 1, true);
+		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(8);   // last mode 8: no network, so it stays home
 		GameObject cover;
 		EventRecorder seen = StartUp(out cover);
 		Assert.Equal(new[] { "UI_HOME_ACTIVE_SHOW" }, seen.names);
@@ -156,8 +159,10 @@ public class EventTests : GameTest
 	public void LastMode4ReopensTheBadgePanel()
 	{
 		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(4);   // a badge challenge run was under way
+		GameObject panel = Scene("BadgePage", "BadgePage : BadgePageController\n  -Page\n").transform.GetChild(0).gameObject;
 		GameObject cover;
-		Assert.Equal(new[] { "UI_HOME_ACTIVE_SHOW", "UI_BADGE_PANEL_SHOW" }, StartUp(out cover).names);
+		Assert.Equal(new[] { "UI_HOME_ACTIVE_SHOW" }, StartUp(out cover).names);
+		Assert.True(panel.activeSelf);
 		Assert.True(UIPreloader.isLastChallenge);
 		Assert.Equal(1, ServiceFactory.SharedFactory.GetGameModeService().GetLastGameMode());
 		NoExceptionLogged();
@@ -170,7 +175,6 @@ public class EventTests : GameTest
 		PreviewLabs.PlayerPrefs.SetBool("EVENT_RANK_DATA_UPDATED_1", true, true);
 		PreviewLabs.PlayerPrefs.SetInt("LAST_UNDERWAY_EVENT_ID", 1, true);
 		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(8);
-		EventLocalService.netStat = true;   // as the event pictures' download records it
 		GameObject cover;
 		EventRecorder seen = StartUp(out cover);
 		Assert.Equal(new[] { "UI_HOME_ACTIVE_SHOW", "UiNavigationShowEVENT_PAGE", "UiNavigationHideEVENT_PAGE", "UiNavigationShowEVENT_DETAIL_PAGE",
@@ -291,13 +295,12 @@ public class EventRecorder : MonoBehaviour
 	public Hashtable data;
 	void Start()
 	{
-		foreach (string name in new[] { "UI_HOME_ACTIVE_SHOW", "UI_BADGE_PANEL_SHOW", "UiNavigationShowEVENT_PAGE", "UiNavigationHideEVENT_PAGE", "UiNavigationShowEVENT_DETAIL_PAGE",
+		foreach (string name in new[] { "UI_HOME_ACTIVE_SHOW", "UiNavigationShowEVENT_PAGE", "UiNavigationHideEVENT_PAGE", "UiNavigationShowEVENT_DETAIL_PAGE",
 			"UiNavigationHideEVENT_DETAIL_PAGE", "UiNavigationShowEVENT_RANK_PAGE", "UI_BUY_CARD_PANEL_SHOW", "GetRewardPanelShow" })
 			NotificationCenter.DefaultCenter.AddObserver(this, name);
 	}
 	void Seen(Notification n) { names.Add(n.name); data = n.data; }
 	void UI_HOME_ACTIVE_SHOW(Notification n) { Seen(n); }
-	void UI_BADGE_PANEL_SHOW(Notification n) { Seen(n); }
 	void UiNavigationShowEVENT_PAGE(Notification n) { Seen(n); }
 	void UiNavigationHideEVENT_PAGE(Notification n) { Seen(n); }
 	void UiNavigationShowEVENT_DETAIL_PAGE(Notification n) { Seen(n); }

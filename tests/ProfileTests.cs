@@ -38,6 +38,13 @@ public class ProfileTests : GameTest
 		Assert.Equal(1, user.GetFreeCoinPetCount());
 		Assert.Equal(5, user.GetStrengthCount());
 		Assert.Equal(0, F.GetTimeService().GetCountDownAmount(UserInfoService.CD_STRENGTH_KEY));
+		new GameObject("Player").AddComponent<Player>().enabled = false;   // a run: the loop's pass ends while the runner is there
+		Host.RunSeconds(1.1f);
+		Application.LoadLevel("Home");   // back home: the level load starts the loop again
+		user.AddStrengthCount(-1, true);
+		CountDownStartedAgo(100);
+		Host.RunSeconds(1.1f);
+		Assert.Equal(5, user.GetStrengthCount());
 
 		user.SetMaxScore(300); user.SetMaxScore(200);
 		Assert.Equal(300, user.GetMaxScore());

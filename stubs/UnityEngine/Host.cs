@@ -57,6 +57,8 @@ namespace UnityEngine
 				var level = pendingLevel; pendingLevel = null;
 				foreach (var g in objects.ToArray()) if (g.tr._parent == null && !g.keep) DestroyNow(g);
 				Application.loadedLevelName = level;
+				// What survived hears of the load; levels have no build index here, so it is 0.
+				foreach (var g in objects.ToArray()) if (!g.destroyed) Send(g, "OnLevelWasLoaded", 0, SendMessageOptions.DontRequireReceiver);
 			}
 			Input.Clear(false); guiClicks.Clear();
 		}
