@@ -190,6 +190,7 @@ public class EventTests : GameTest
 	{
 		IUserInfoService wallet = ServiceFactory.SharedFactory.GetUserInfoService();
 		wallet.AddEventCoinCount(eventCoins - wallet.GetEventCoinCount());
+		ServiceFactory.SharedFactory.GetGuideService().SetGuideIndex(-1);   // the tutorial is done
 		GameObject home = new GameObject("UI Root");
 		home.AddComponent<NavigationController>();
 		seen = home.AddComponent<EventRecorder>();
@@ -205,7 +206,7 @@ public class EventTests : GameTest
 
 	static string Buy(Transform page, int slot)
 	{
-		page.GetChild(0).GetChild(slot).GetChild(1).gameObject.SendMessage("ActualEventMarketBuy");
+		Tap(page.GetChild(0).GetChild(slot).GetChild(1).position);   // the row's buy button, where the row stands
 		Transform root = page.parent.parent;
 		return root.GetChild(root.childCount - 1).name == "SimpleMessage" ? root.GetChild(root.childCount - 1).GetComponent<UILabel>().text : null;
 	}
@@ -220,11 +221,13 @@ public class EventTests : GameTest
 		Assert.Equal(new[] { "300", "500", "200", "400" }, Enumerable.Range(0, 4).Select(i => rows.GetChild(i).GetChild(1).GetChild(0).GetComponent<UILabel>().text));
 		Assert.Equal(new[] { "Seahorse", "Saixiaoxi", "Ember", "Bubble" }, Enumerable.Range(0, 4).Select(i => rows.GetChild(i).GetChild(0).GetComponent<UILabel>().text));
 		Assert.Equal("1,234", page.GetChild(1).GetChild(0).GetComponent<UILabel>().text);
-		Assert.Null(Buy(page, 0));
-		Assert.Equal(934, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
-		Assert.Contains(ServiceFactory.SharedFactory.GetCardService().GetAllCards(), c => c.characterId == 101);
+		ICardService cards = ServiceFactory.SharedFactory.GetCardService();
+		int saixiaoxi = cards.GetAllCards().Count(c => c.characterId == 102);
+		Assert.Null(Buy(page, 1));
+		Assert.Equal(734, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());   // the second row's 500
+		Assert.Equal(saixiaoxi + 1, cards.GetAllCards().Count(c => c.characterId == 102));
 		Assert.Equal(new[] { "UI_BUY_CARD_PANEL_SHOW" }, seen.names);
-		Assert.Equal(101, seen.data[MarketCardController.CARD_ID + 0]);
+		Assert.Equal(102, seen.data[MarketCardController.CARD_ID + 0]);
 		NoExceptionLogged();
 	}
 

@@ -186,11 +186,7 @@ public class ProfileTests : GameTest
 		return button;
 	}
 
-	static void Tap(float x)
-	{
-		Host.SetMouse(new Vector3(x, 10, 0), true, false); Host.Frame();
-		Host.SetMouse(new Vector3(x, 10, 0), false, true); Host.Frame();
-	}
+	static void Tap(float x) { Tap(new Vector3(x, 10, 0)); }
 
 	// Job 7: a press and release on a MyButton clicks; during guide 0 step 0 only StartButtom works.
 	[Fact]

@@ -16,6 +16,13 @@ public abstract class GameTest : IDisposable
 
 	static readonly string scenes = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "scenes-" + Environment.ProcessId);
 
+	/// <summary>A player's tap at this screen point: press one frame, release the next.</summary>
+	protected static void Tap(UnityEngine.Vector3 at)
+	{
+		UnityEngine.Host.SetMouse(at, true, false); UnityEngine.Host.Frame();
+		UnityEngine.Host.SetMouse(at, false, true); UnityEngine.Host.Frame();
+	}
+
 	/// <summary>Builds a scene object from its description (the prefab syntax), as Unity loads it with the scene.</summary>
 	protected static UnityEngine.GameObject Scene(string name, string description)
 	{

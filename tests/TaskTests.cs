@@ -114,14 +114,19 @@ public class TaskTests : GameTest
 
 		IUserInfoService user = ServiceFactory.SharedFactory.GetUserInfoService();
 		int coins = user.GetCoinCount(), rush = ServiceFactory.SharedFactory.GetToolService().GetToolCount(TOOL_TYPE.DIE_RUSH);
-		page.GetComponent<SeerTaskPageController>().DailyTaskGetReward(102);
-		Host.Frame();
+		ServiceFactory.SharedFactory.GetGuideService().SetGuideIndex(-1);   // the tutorial is done
+		Tap(jump.GetChild(5).GetChild(1).position);   // the finished row's Claim
 		Assert.Equal(coins + 100, user.GetCoinCount());
 		Assert.Equal(rush + 1, ServiceFactory.SharedFactory.GetToolService().GetToolCount(TOOL_TYPE.DIE_RUSH));
 		Assert.True(Tasks.GetTaskIsGetReward(102));
 		jump = Row(page, 102);
 		Assert.Equal(new[] { false, false, true }, new[] { jump.GetChild(5).GetChild(0).gameObject.activeSelf, jump.GetChild(5).GetChild(1).gameObject.activeSelf, jump.GetChild(5).GetChild(2).gameObject.activeSelf });
 		Assert.Equal("领取成功", page.transform.Find("SimpleMessage").GetComponent<UILabel>().text);
+		energy = Row(page, 101);   // unfinished: no Claim, and a tap there grants nothing
+		Assert.False(energy.GetChild(5).GetChild(1).gameObject.activeSelf);
+		Tap(energy.GetChild(5).GetChild(1).position);
+		Assert.Equal(coins + 100, user.GetCoinCount());
+		Assert.False(Tasks.GetTaskIsGetReward(101));
 		NoErrors();
 	}
 

@@ -1,6 +1,7 @@
-// Stands in for 2D Toolkit (tk2d): tk2dUIItem is a touchable screen rectangle (x, y, width, height in
-// screen pixels), tk2dUIManager.RaycastForUIItem finds the topmost (latest created) active, enabled
-// item holding a point, and tk2dBaseSprite shows one sprite of a list of names by id (nothing is drawn).
+// Stands in for 2D Toolkit (tk2d): tk2dUIItem is a touchable rectangle (x, y, width, height in screen
+// pixels, from its object's position), tk2dUIManager.RaycastForUIItem finds the topmost (latest created)
+// active, enabled item holding a point, and tk2dBaseSprite shows one sprite of a list of names by id
+// (nothing is drawn).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -33,7 +34,8 @@ public class tk2dUIItem : MonoBehaviour
 {
 	internal static readonly List<tk2dUIItem> items = new List<tk2dUIItem>();
 
-	// Screen rectangle that takes touches (pixels, origin bottom-left like Input.mousePosition).
+	// Rectangle that takes touches, relative to the object's world position as a collider moves with its
+	// object (pixels, origin bottom-left like Input.mousePosition).
 	public float x, y, width, height;
 
 	void Awake() { items.Add(this); }
@@ -55,8 +57,9 @@ public class tk2dUIManager : MonoBehaviour
 	{
 		for (int i = tk2dUIItem.items.Count - 1; i >= 0; i--) {
 			tk2dUIItem it = tk2dUIItem.items[i];
-			if (it && it.enabled && it.gameObject.activeInHierarchy
-				&& point.x >= it.x && point.x < it.x + it.width && point.y >= it.y && point.y < it.y + it.height)
+			if (!it || !it.enabled || !it.gameObject.activeInHierarchy) continue;
+			Vector3 at = it.transform.position;
+			if (point.x >= at.x + it.x && point.x < at.x + it.x + it.width && point.y >= at.y + it.y && point.y < at.y + it.y + it.height)
 				return it;
 		}
 		return null;
