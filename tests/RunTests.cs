@@ -232,8 +232,10 @@ public class RunTests : GameTest
 	[Fact]
 	public void RoadTriggersJumpTheStarRideTheWhaleAndHandOverTheXiangPath()
 	{
+		new GameObject("C").transform.parent = run.Find("Level/Road");
+		run.Find("Level/Road/C").position = new Vector3(1000, 0, 1000);   // the road bends after B
 		Touch(Get<Superjump>("Level/Pad"));
-		Assert.Equal(20f, run.Find("Momo").position.z, 3);   // on the pad's path at the pad's place
+		Near(new Vector3(0, 0, 20), run.Find("Momo").position);   // on the pad's path at the pad's place
 		Assert.Equal(20f, player.velocityY);                  // h 10, t 1: g = 2h/t² = 20, launch g*t
 		var trail = player.superJumpEffect;
 		Assert.Same(player.transform, trail.transform.parent);
@@ -255,7 +257,7 @@ public class RunTests : GameTest
 		Touch(Get<XiangTrigger>("Level/Xiang"));
 		Assert.Same(Get<Path>("Level/Road"), player.xiangPath);
 		Get<RoadFollower>("Momo").setCurrentProportion(1);
-		Near(new Vector3(0, 0, 1500), run.Find("Momo").position);   // the re-read waypoints
+		Near(new Vector3(1000, 0, 1500), run.Find("Momo").position);   // the re-read waypoints
 		Assert.Equal("lv_xiang", player.xiangLevelName);
 		Get<XiangTrigger>("Level/Xiang").gameObject.SendMessage("OnTriggerExit", body);
 		Assert.False(player.hasSwitchedToXiang);
