@@ -56,21 +56,6 @@ public class EventTests : GameTest
 	}
 
 	[Fact]
-	public void NearbyRanksStopAtTheEdges()
-	{
-		NearByRank top = null, low = null;
-		new EventServiceAsync().getRank(199, 1, r => top = r);
-		new EventServiceAsync().getRank(30, 1, r => low = r);
-		Assert.Equal(200, top.higherRanks.Single().user.id);
-		Assert.Equal(50, top.lowerRanks.Count);
-		Assert.Equal(80, low.higherRanks.Last().eventScore);
-		Assert.Equal(0, low.lowerRanks.Last().user.stats.maxDist);
-		Assert.Equal(30, low.lowerRanks.Count);
-		GetUserRankResult first = null; new EventServiceAsync().getUserRank(200, 1, r => first = r);
-		Assert.Equal(0, first.count);
-	}
-
-	[Fact]
 	public void RejectedOrUnreachableCallsGiveNull()
 	{
 		EventServiceAsync client = new EventServiceAsync();

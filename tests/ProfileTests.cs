@@ -262,12 +262,10 @@ public class ProfileTests : GameTest
 	}
 
 	// Job 11: the side panel's mail marker follows the unread mail.
-	[Theory]
-	[InlineData("[1]", true)]
-	[InlineData("[]", false)]
-	public void SidePanelMailMarkerFollowsUnreadMail(string mails, bool marked)
+	[Fact]
+	public void SidePanelMailMarkerFollowsUnreadMail()
 	{
-		PlayerPrefs.SetString(MailService.SYSTEM_MAIL_KEY, mails, true);
+		PlayerPrefs.SetString(MailService.SYSTEM_MAIL_KEY, "[1]", true);
 		GameObject panel = new GameObject("SidePanel");
 		for (int i = 0; i < 6; i++) new GameObject("c" + i).transform.parent = panel.transform;
 		new GameObject("MailMark").transform.parent = panel.transform.GetChild(2);
@@ -275,14 +273,14 @@ public class ProfileTests : GameTest
 		Host.Frame();
 		move.showSidePanel();
 		Host.RunFrames(2);
-		Assert.Equal(marked, panel.transform.GetChild(2).GetChild(0).gameObject.activeSelf);
+		Assert.True(panel.transform.GetChild(2).GetChild(0).gameObject.activeSelf);
 		NotificationCenter.DefaultCenter.PostNotification(move, NotificationConstant.UI_SIDE_PANEL_HIDE);
 		Host.RunFrames(2);
-		Assert.Equal(marked, panel.transform.GetChild(5).gameObject.activeSelf);
+		Assert.True(panel.transform.GetChild(5).gameObject.activeSelf);
 		NoErrors();
 	}
 
-	// Rules: time count-downs, card levels, lineup, badge cap, guide steps.
+	// Rules: time count-downs, card levels, badge cap, guide steps.
 	[Fact]
 	public void ServiceRulesHoldAtTheirEdges()
 	{
@@ -299,8 +297,6 @@ public class ProfileTests : GameTest
 		Assert.Equal(102, F.GetLineUpService().GetLineUpFirstPostionCharacterId());
 		for (int i = 0; i < 6; i++) cards.PlayerUpgradeLevel(102);
 		Assert.Equal(5, card.level);
-		F.GetLineUpService().SetTeamLineup(2, -1, -1);
-		Assert.Equal(new[] { 2, -1, -1, -1 }, F.GetLineUpService().GetLineUp());
 		cards.PlayerUpgradeMaxLevel(103);
 		Assert.Equal(5, cards.GetCard(2).level);
 

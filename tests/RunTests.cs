@@ -103,9 +103,10 @@ public class RunTests : GameTest
 	static ITaskService Tasks { get { return ServiceFactory.SharedFactory.GetTaskService(); } }
 
 	[Fact]
-	public void FlightLiftsThePlayerDrainsEnergyAndLandsOnTheRoadWhenItRunsOut()
+	public void FlightLiftsThePlayerDrainsEnergyAndTheEndGateLandsItOnTheRoad()
 	{
 		var status = player.flightStatus;
+		Get<RoadFollower>("Momo").speed = 25;   // the run under way, as the start count-down leaves it
 		Assert.False(TakeOff().gameObject.activeSelf);
 		Assert.True(player.isFlight && player.isStop && !player.isControl && !Get<RoadFollower>("Momo").enabled);
 		Assert.Equal(30.409f, player.transform.localPosition.y, 2);
@@ -124,12 +125,17 @@ public class RunTests : GameTest
 		Assert.True(player.isFlight && On("UI/FlightBar/FlyEnergy/EnergyTX"));
 		Assert.Equal((status.GetFlightEnergy() * 100).ToString("f0"), Get<UILabel>("UI/FlightBar/FlyEnergy/EnergyValue").text);
 		Assert.Equal(0, run.Find("UI/Cloud").childCount);
-		for (int i = 0; i < 10 && player.isFlight; i++) { Post(Tilt() > 0 ? NotificationConstant.TOUCH_CLICK_RIGHT : NotificationConstant.TOUCH_CLICK_LEFT); Host.RunSeconds(1, 0.05f); }
+		Touch(new GameObject("End").AddComponent<FlightEnd>());   // the flight's end gate
+		Assert.Equal(1, run.Find("UI/Cloud").childCount);
+		for (int i = 0; i < 40 && player.isFlight; i++) { Post(Tilt() > 0 ? NotificationConstant.TOUCH_CLICK_RIGHT : NotificationConstant.TOUCH_CLICK_LEFT); Host.RunSeconds(0.1f, 0.05f); }
 		Assert.False(player.isFlight || On("UI/FlightBar"));
+		Assert.True(status.GetFlightEnergy() > 0);   // down through the gate, not for want of energy
 		Assert.Equal(1, run.Find("UI/Cloud").childCount);
 		Assert.Equal(0f, player.transform.localPosition.y);
 		Assert.Equal(0f, Tilt(), 3);
-		Assert.True(Get<RoadFollower>("Momo").enabled);
+		float z = run.Find("Momo").position.z;
+		Host.RunSeconds(0.5f);
+		Assert.True(Get<RoadFollower>("Momo").enabled && run.Find("Momo").position.z > z);   // the road follower carries on
 		NoErrors();
 	}
 
