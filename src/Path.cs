@@ -35,4 +35,21 @@ public class Path : MonoBehaviour {
 		}
 		return points.Length == 0 ? transform.position : points [points.Length - 1];
 	}
+
+	// The inverse of PointAt: the proportion of the line's length up to its nearest point to this position.
+	internal float ProportionNearest (Vector3 position) {
+		float nearest = float.MaxValue, along = 0, walked = 0;
+		for (int i = 1; i < points.Length; i++) {
+			Vector3 start = points [i - 1], segment = points [i] - start;
+			float d = segment.magnitude;
+			float t = d == 0 ? 0 : Mathf.Clamp01 (Vector3.Dot (position - start, segment) / (d * d));
+			float gap = Vector3.Distance (position, start + segment * t);
+			if (gap < nearest) {
+				nearest = gap;
+				along = walked + t * d;
+			}
+			walked += d;
+		}
+		return length == 0 ? 0 : along / length;
+	}
 }
