@@ -65,7 +65,7 @@ public class BossController : MonoBehaviour
 		bloodUI.transform.localPosition = Vector3.zero;
 		bloodUI.transform.localScale = Vector3.one;
 
-		StartCoroutine(PlayBossAnimation());
+		StartCoroutine("PlayBossAnimation");
 		StartCoroutine (BossIn ());
 	}
 
@@ -92,21 +92,21 @@ public class BossController : MonoBehaviour
 	private IEnumerator PlayBossAnimation(){
 		if(!Player.sharedPlayer().isPause) {
           yield return new WaitForSeconds(bossMoveTimeSpace);
-		  // Clip names run BossMove1..BossMoveN, where N is the clip count on the animation.
-		  int index = Random.Range(1,bossObj.transform.GetChild(0).GetComponent<Animation>().GetClipCount() + 1);
+		  // Clip names run BossMove1..BossMoveN, where N is the clip count on the animation less its BossIn clip.
+		  int index = Random.Range(1,bossObj.transform.GetChild(0).GetComponent<Animation>().GetClipCount());
 		  bossObj.transform.GetChild(0).GetComponent<Animation>().Play("BossMove"+index);
 		}
 		else{
 		 	yield return new WaitForSeconds(2);
 		}
-		StartCoroutine(PlayBossAnimation());
+		StartCoroutine("PlayBossAnimation");
 	}
 
 	public void BossDie(){
 		// Continues only when the bar reaches its minimum width or boss mode is already off.
 		if ((bloodSprite.width > bloodSprite.minWidth) && Player.sharedPlayer().GetIsBossMod())
 			return;
-		StopCoroutine(PlayBossAnimation());
+		StopCoroutine("PlayBossAnimation");
 		Player.sharedPlayer().SetIsBossMod (false);
 		StartCoroutine (BossOut ());
 	}

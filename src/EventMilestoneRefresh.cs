@@ -197,7 +197,7 @@ public class EventMilestoneRefresh : MonoBehaviour
         }
         if (pos > 482)
         {
-            pos = pos - (8 - (pos - 482));
+            pos = 482;
         }
         transform.GetChild(1).GetChild(0).GetComponent<UISprite>().width = pos;
         if (index + 1 < eventInstance.eventLandMarkPrize.Count)

@@ -156,9 +156,6 @@ public class MyButton : MonoBehaviour
 		bool isError = false;
 		if(ServiceFactory.SharedFactory.GetGuideService().GetGuideIndex() != -1 && this.name != "1-ConversationContioner" && this.name !="1_DieRushController "&& this.name !="0_ToolRebirthController"  &&this.name !="PlayingPause"    && this.name !="1_DiamondRebirthController"  &&this.name !="7-hide" && this.name !="Icon" && this.name !="1_Icon" && this.name !="ReturnGame" && this.name !="BackToMenu" )       
 		{
-			// Runs on every disallowed tap during the tutorial, so taps on the named buttons feed
-			// the cheat list.
-			Cheats(this.name);
 			Debug.Log("新手引导不要乱求点 "+"Index="+ServiceFactory.SharedFactory.GetGuideService().GetGuideIndex() +" Step=" + ServiceFactory.SharedFactory.GetGuideService().GetGuideStep() + " YouClickedButtonName="+this.name);
 			isError = true;
 		}
@@ -171,6 +168,9 @@ public class MyButton : MonoBehaviour
 		// A disallowed button still proceeds when the guide check service accepts this object.
 		if(GuideSpecialCheckisFail())
 		{
+			// Runs once on every disallowed press during the tutorial, so taps on the named buttons
+			// feed the cheat list.
+			Cheats(this.name);
 			if(!ServiceFactory.SharedFactory.GetGuideCheckService().GuideCheckIsTrue(this.gameObject))
 			{
 				return;

@@ -24,7 +24,7 @@ public class SeerPetUnLock : MonoBehaviour {
 		{
 
 			GameObject mainpanel = GameObject.Find("MainUIRoot-Level1");
-			if(ServiceFactory.SharedFactory.GetUserInfoService().GetCoinCount()>data.buyCount)
+			if(ServiceFactory.SharedFactory.GetUserInfoService().GetCoinCount()>=data.buyCount)
 			{
 			mainpanel.transform.GetChild(0).GetChild(0).GetChild(15).gameObject.SetActive(true);
 			

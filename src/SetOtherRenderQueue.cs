@@ -12,7 +12,8 @@ public class SetOtherRenderQueue : MonoBehaviour
 	{
 		// Reading renderer.material gives this object its own material copy, so the new queue does
 		// not change the shared material.
-		renderer.material.renderQueue = renderQueue;
+		mMat = renderer.material;
+		mMat.renderQueue = renderQueue;
 
 		Debug.Log (renderer.material.renderQueue + "abccccc");
 	}

@@ -62,9 +62,8 @@ public class ToolTimerController : MonoBehaviour
 
 	public void CreatNewToolCountDown(Notification notif){
 
-		// Overwritten by the branches below; a type none of them matches keeps this new empty
-		// object, which has no ToolTimerSelfControl.
-		GameObject notificationObj = new GameObject();
+		// Set by the branches below; a type none of them matches has no icon and no timer.
+		GameObject notificationObj = null;
 
 
 		TOOL_TYPE tooltype = (TOOL_TYPE)(System.Enum.Parse(typeof(TOOL_TYPE),notif.data["ToolType"].ToString()));
@@ -77,6 +76,9 @@ public class ToolTimerController : MonoBehaviour
 		}else if(tooltype == TOOL_TYPE.NONE){
 			// The shield icon is selected by TOOL_TYPE.NONE.
 			notificationObj =shiledObj;
+		}
+		if (notificationObj == null) {
+			return;
 		}
 		
 		if (!notificationObj.activeSelf) {

@@ -291,7 +291,7 @@ public class UnlockPlayer : MonoBehaviour {
 		}else{
             payCard = card;
             Debug.LogError("    " + ServiceFactory.SharedFactory.GetUserInfoService().GetCoinCount() + "      " + info.levelInfoList[card.level ].levelCost);
-            if (ServiceFactory.SharedFactory.GetUserInfoService().GetCoinCount() > info.levelInfoList[card.level].levelCost)
+            if (ServiceFactory.SharedFactory.GetUserInfoService().GetCoinCount() >= info.levelInfoList[card.level].levelCost)
             {
                 GoToUpGrade(card);
 

@@ -234,7 +234,7 @@ public class HomeTests : GameTest
 	}
 
 	[Fact]
-	public void PricesNeedMoreCoinsThanTheyCostAndLevelsStopAtFive()
+	public void PricesRefuseTooFewCoinsAndLevelsStopAtFive()
 	{
 		Scene("MainUIRoot-Level1");
 		var info = Scene("CardInfo");
@@ -245,15 +245,15 @@ public class HomeTests : GameTest
 		var unlock = info.transform.Find("A/B/C/Panel/Unlock").GetComponent<UnlockPlayer>();
 		int level = cards.GetCard(id).level;
 		int cost = ServiceFactory.SharedFactory.GetGameDataService().GetPlayerUpgradeInfoByPlayerId(cards.GetCard(id).characterId).levelInfoList[level].levelCost;
-		SetCoins(cost);
+		SetCoins(cost - 1);
 		unlock.UpgradePlay();
 		Assert.Equal(level, cards.GetCard(id).level);
 		Assert.Equal(1, Pops(info, "支付失败"));
-		SetCoins(5000);
+		SetCoins(4999);
 		screen.transform.GetChild(0).GetChild(3).GetChild(0).GetChild(0).GetComponent<SeerPetUnLock>().UnlockPet();
 		Assert.Equal(1, Pops(screen, "支付失败"));
 		Assert.False(ServiceFactory.SharedFactory.GetPetDataService().GetPetOwnedStatus(103));
-		Assert.Equal(5000, User.GetCoinCount());
+		Assert.Equal(4999, User.GetCoinCount());
 
 		while (cards.GetCard(id).level < 5) cards.PlayerUpgradeLevel(cards.GetCard(id).characterId);
 		SetCoins(1000000);
