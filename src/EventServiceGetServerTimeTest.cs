@@ -7,9 +7,8 @@ public class EventServiceGetServerTimeTest : MonoBehaviour {
 	}
 	
 	public void GetServerTimeSuccess(GetServerTimeResult result) {
-		// Compares against the local clock at the moment the callback runs, so only a server time
-		// that matches this exact tick passes.
-		Assert.assertEquals("The server Date  is not equal to the atcual server Date ", System.DateTime.Now, result.nowTime);
+		// Compares against the local clock at the moment the callback runs, within a minute.
+		Assert.assertTrue("The server Date  is not equal to the atcual server Date ", System.Math.Abs((System.DateTime.Now - result.nowTime).TotalMinutes) < 1);
 		Debug.Log("test s complete");	
 		}
 }

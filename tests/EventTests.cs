@@ -49,10 +49,8 @@ public class EventTests : GameTest
 		Host.Frame();
 		Assert.Equal(4, Host.Log.Count(l => l == "test complete"));
 		Assert.Contains("test success complete", Host.Log);
-		Assert.Single(Host.Log, "test s complete");
-		// The time scene compares with the local clock's exact tick, so it reports a failure naming both values.
-		Assert.Single(Host.Log, l => l.Contains("The server Date  is not equal to the atcual server Date : expected <") && l.Contains("> but was <"));
-		Assert.Single(Host.Log, l => l.Contains("Exception"));
+		Assert.Equal(2, Host.Log.Count(l => l == "test s complete"));   // the user-rank and the server-time scenes
+		NoExceptionLogged();
 	}
 
 	[Fact]
@@ -119,6 +117,19 @@ public class EventTests : GameTest
 		Assert.Equal(11, PreviewLabs.PlayerPrefs.GetInt("EVENT_USER_RANK_-1540856447"));   // joined with 0: players 1..10 ahead
 		Assert.Equal(6, guide.GetGuideIndex());
 		Assert.Equal(4, guide.GetGuideStep());
+		NoExceptionLogged();
+	}
+
+	[Fact]
+	public void StartUpShowsHomeOnceWhenOnlyTheLastRankReplyFails()
+	{
+		JoinEventResult join = null; new EventServiceAsync().joinEvent(UserId, 1, r => join = r);
+		PreviewLabs.PlayerPrefs.SetInt("EVENT_GROUP_ID_1_" + UserId, join.groupId, true);
+		PreviewLabs.PlayerPrefs.SetInt("EVENT_GROUP_ID_2_" + UserId, 1, true);   // kept here, unknown to the server: its rank reply fails
+		GameObject cover;
+		Assert.Equal(new[] { "UI_HOME_ACTIVE_SHOW" }, StartUp(out cover).names);
+		Assert.Equal(201, PreviewLabs.PlayerPrefs.GetInt("EVENT_USER_RANK_1"));   // joined with 0: the seed's 200 ahead
+		Assert.False(PreviewLabs.PlayerPrefs.HasKey("EVENT_USER_RANK_2"));
 		NoExceptionLogged();
 	}
 
