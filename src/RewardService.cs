@@ -307,9 +307,7 @@ public class RewardService : MonoBehaviour ,IRewardService{
 				ServiceFactory.SharedFactory.GetToolService().AddToolCount(TOOL_TYPE.MAGNET, rewardCount);
 			}else if(rewardType == "t005")
 			{
-				// t005 adds to DIE_RUSH, the same tool as t001, and not the shield its sprite
-				// names.
-				ServiceFactory.SharedFactory.GetToolService().AddToolCount(TOOL_TYPE.DIE_RUSH, rewardCount);
+				ServiceFactory.SharedFactory.GetToolService().AddToolCount(TOOL_TYPE.SHIELD, rewardCount);
 			}else if(rewardType == "t006")
 			{
 				ServiceFactory.SharedFactory.GetToolService().AddToolCount(TOOL_TYPE.ENLARGE, rewardCount);

@@ -13,5 +13,4 @@ public enum TOOL_TYPE
     LIFE_RELAY,
     PET_ADDITION,
     TAIL_ADDITION,
-    NONE,
 }

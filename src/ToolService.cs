@@ -6,8 +6,7 @@ using PlayerPrefs = PreviewLabs.PlayerPrefs;
 
 /// <summary>
 /// Tool counts live in UserInfoService's tool store (keyed by the TOOL_TYPE's int); durations come
-/// from ToolData (TOOL_TYPE name, seconds; the shield's timer icon is reached by NONE). The active
-/// mystery box is kept in prefs as its skill id.
+/// from ToolData (TOOL_TYPE name, seconds). The active mystery box is kept in prefs as its skill id.
 /// </summary>
 public class ToolService : IToolService
 {

@@ -73,8 +73,7 @@ public class ToolTimerController : MonoBehaviour
 			notificationObj =magnetObj;
 		}else if(tooltype == TOOL_TYPE.ENLARGE){
 			notificationObj =enlargeObj;
-		}else if(tooltype == TOOL_TYPE.NONE){
-			// The shield icon is selected by TOOL_TYPE.NONE.
+		}else if(tooltype == TOOL_TYPE.SHIELD){
 			notificationObj =shiledObj;
 		}
 		if (notificationObj == null) {

@@ -699,12 +699,12 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 			freeDiamondPetTimeSpan = freeDiamondPetCDts.Subtract(NowDateTimets).Duration();
 			
 			
-			DTcostCoinPetCD = Convert.ToDateTime(GetLastCostCoinPetCoolDown());
+			DTcostCoinPetCD = Convert.ToDateTime(GetLastCostCoinPetCoolDown(), System.Globalization.CultureInfo.InvariantCulture);
 			costCoinPetCDts = new TimeSpan(DTcostCoinPetCD.Ticks);
 			costCoinPetTimeSpan = costCoinPetCDts.Subtract(NowDateTimets).Duration();
 			
 			
-			DTcostDiamondPetCD = Convert.ToDateTime(GetLastCostDiamondPetCoolDown());
+			DTcostDiamondPetCD = Convert.ToDateTime(GetLastCostDiamondPetCoolDown(), System.Globalization.CultureInfo.InvariantCulture);
 			costDiamondPetCDts = new TimeSpan(DTcostDiamondPetCD.Ticks);
 			costDiamondPetTimeSpan = costDiamondPetCDts.Subtract(NowDateTimets).Duration();
 			
@@ -776,12 +776,12 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 			// which sets the starting point for the next restock.
 			if (costCoinPetTimeSpan.TotalDays >= 1) {
 				AddCostCoinPetCount (3 - GetCostCoinPetCount ());
-				SetCooldown(CD_COST_COIN_PET_KEY, DateTime.Now.ToString ("MM/dd/yyyy") + " 9:30:00 AM");
+				SetCooldown(CD_COST_COIN_PET_KEY, DateTime.Now.ToString ("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + " 9:30:00 AM");
 			}
 			
 			if (costDiamondPetTimeSpan.TotalDays >= 1) {
 				AddCostDiamondPetCount (3 - GetCostDiamondPetCount ());
-				SetCooldown(CD_COST_DIAMOND_PET_KEY, DateTime.Now.ToString ("MM/dd/yyyy") + " 9:30:00 AM");
+				SetCooldown(CD_COST_DIAMOND_PET_KEY, DateTime.Now.ToString ("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + " 9:30:00 AM");
 			}
 		
 			int waterCount = ServiceFactory.SharedFactory.GetTimeService().GetCountDownAmount(CD_STRENGTH_KEY);

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Xunit;
 using PlayerPrefs = PreviewLabs.PlayerPrefs;
@@ -82,6 +83,20 @@ public class ProfileTests : GameTest
 	}
 
 	[Fact]
+	public void PaidDrawsRestockOnceADayUnderADayFirstCulture()
+	{
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo.CurrentCulture = new CultureInfo("en-GB");
+		try {
+			IUserInfoService user = F.GetUserInfoService();   // its first pass restocks from the stored 2015 time and stores today's
+			user.ReduceCostCoinPetCount();
+			Host.RunSeconds(1.1f);
+			Assert.Equal(2, user.GetCostCoinPetCount());   // not again until tomorrow
+			NoErrors();
+		} finally { CultureInfo.CurrentCulture = culture; }
+	}
+
+	[Fact]
 	public void PostGameBonusAddsCoinsThenPercent()
 	{
 		IUserInfoService user = F.GetUserInfoService();
@@ -126,9 +141,11 @@ public class ProfileTests : GameTest
 		rewards.CollectReward("t010", 2);
 		rewards.CollectReward("t001", 2);
 		rewards.CollectReward("t002", 3);
+		rewards.CollectReward("t005", 4);
 		Assert.Equal(new[] { 300, 1, diamonds + 5, stamina + 2 }, new[] { user.GetCoinCount(), probe.coinRefreshes, user.GetDiamondCount(), user.GetStrengthCount() });
 		Assert.Equal(2, F.GetToolService().GetToolCount(TOOL_TYPE.DIE_RUSH));
 		Assert.Equal(3, F.GetToolService().GetToolCount(TOOL_TYPE.SCORE_MULTIPLIER_UP));
+		Assert.Equal(4, F.GetToolService().GetToolCount(TOOL_TYPE.SHIELD));
 
 		Card card = F.GetCardService().GetCard(rewards.CollectReward("c103", 1));   // topStar 4: star 1, level 5
 		Assert.Equal(new[] { 103, 1, 5 }, new[] { card.characterId, card.topStar, card.level });
