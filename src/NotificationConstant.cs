@@ -73,6 +73,7 @@ public class NotificationConstant {
 	public static string UI_TASK_ICON_HIDE = "TaskIconHide";
 	public static string UI_TASK_PANEL_COIN_SHORTAGE_HIDE = "TaskPanelCoinShortageHide";
 	public static string UI_TASK_PANEL_SHOW = "TaskPanelShow";
+	public static string UI_TASK_PANEL_HIDE = "TaskPanelHide";
 	public static string UI_TOOL_ACTIVE_CONTROLER = "UI_TOOL_ACTIVE_CONTROLER";
 	public static string UI_TOOL_HIDE = "UI_TOOL_HIDE";
 	public static string UI_TOOL_SHOW = "UI_TOOL_SHOW";

@@ -60,8 +60,8 @@ public class RewardPanelController : MonoBehaviour
                 GameObject itemCard = (GameObject)GameObject.Instantiate(Resources.Load("UI/UIPrefab/RewardCard"));
                 itemCard.transform.parent = content.transform;
                 // Even-indexed cards step right and odd ones step left by intravelX. For j = 0, 1,
-                // 2, 3 the x values are -0, -77.9, 77.9 and 0 (with 0 being the initial offset).
-                itemCard.transform.localPosition = new Vector3(reawrdInitialPosition.x - (j % 2) * intravelX + (j / 2) * intravelX, reawrdInitialPosition.y, reawrdInitialPosition.z);
+                // 2, 3, 4 the x values are 0, -77.9, 77.9, -155.8 and 155.8 (with 0 being the initial offset).
+                itemCard.transform.localPosition = new Vector3(reawrdInitialPosition.x + (j % 2 == 0 ? 1 : -1) * ((j + 1) / 2) * intravelX, reawrdInitialPosition.y, reawrdInitialPosition.z);
                 itemCard.transform.localScale = Vector3.one;
                 if (rewardTask.rewards[j].rewardType == "d010")
                 {

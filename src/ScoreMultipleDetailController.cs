@@ -72,7 +72,7 @@ public class ScoreMultipleDetailController : MonoBehaviour {
 		// mid-list.
 		for(int i=0; i<lineup.Length; i++) {
 			if(lineup[i] != -1) {
-                count++;
+                count = i + 1;
 				item.transform.GetChild(i).gameObject.SetActive(true);
 				
 				Card card = cardService.GetCard(lineup[i]);
@@ -102,8 +102,8 @@ public class ScoreMultipleDetailController : MonoBehaviour {
 			GetChild(3).GetChild(1).GetChild(0).gameObject;
 		GameObject tailItem = scoreMultipleDetailController.transform.
 			GetChild(3).GetChild(1).GetChild(1).gameObject;
-		// With fewer than three cards, the pet and tail block moves up into the first unused row
-		// slot, nudged 8 units right. Example: two cards put it where row 2 sits.
+		// When the last card sits above row 2, the pet and tail block moves up into the row after
+		// it, nudged 8 units right. Example: cards in rows 0 and 1 put it where row 2 sits.
 		if(count < 3) {
 			petItem.transform.parent.position = item.
 				transform.GetChild(count).transform.position ;
@@ -135,6 +135,7 @@ public class ScoreMultipleDetailController : MonoBehaviour {
         }
         else
         {
+            skillDescription.gameObject.SetActive(true);
             string s = string.Empty;
 
             foreach (UIScroreAddData u in list)
@@ -150,10 +151,7 @@ public class ScoreMultipleDetailController : MonoBehaviour {
             petItem.SetActive(false);
             tailItem.SetActive(false);
             skillDescription.gameObject.transform.localPosition = skillDescriptionPosition1;
-            if (list == null)
-            {
-                scoreMultipleDetailController.transform.GetChild(3).GetChild(1).GetChild(2).gameObject.SetActive(true);
-            }
+            scoreMultipleDetailController.transform.GetChild(3).GetChild(1).GetChild(2).gameObject.SetActive(list == null);
         }
         else
         {

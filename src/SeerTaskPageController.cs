@@ -35,6 +35,7 @@ public class SeerTaskPageController : MonoBehaviour
 	{
 		// 添加消息订阅
 		NotificationCenter.DefaultCenter.AddObserver (this, NotificationConstant.UI_TASK_PANEL_SHOW);
+		NotificationCenter.DefaultCenter.AddObserver (this, NotificationConstant.UI_TASK_PANEL_HIDE);
 		NotificationCenter.DefaultCenter.AddObserver (this, NotificationConstant.UI_TASK_PANEL_COIN_SHORTAGE_HIDE);
 		NotificationCenter.DefaultCenter.AddObserver (this, NotificationConstant.UI_REFRESH_DAILY_TASK_LIST);
 		

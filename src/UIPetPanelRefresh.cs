@@ -18,7 +18,7 @@ public class UIPetPanelRefresh : MonoBehaviour
 		Pet nowpet = ServiceFactory.SharedFactory.GetPetDataService ().GetUsedPet ();
 		bool statu = ServiceFactory.SharedFactory.GetPetDataService ().GetPetOwnedStatus (petID);
 		// Exactly one of buttons 0, 3 and 4 under child 3/0 ends up active: 4 when this pet is in
-		// use, 3 when owned but not in use, 0 when not owned or no pet is in use.
+		// use, 3 when owned but not in use, 0 when not owned.
 		if (statu) {
 			if (nowpet != null) {
 				if (petID == nowpet.id) {
@@ -32,8 +32,8 @@ public class UIPetPanelRefresh : MonoBehaviour
 
 				}
 			} else {
-				SeerPetInfoPanel.transform.GetChild (3).GetChild (0).GetChild (0).gameObject.SetActive (true);
-				SeerPetInfoPanel.transform.GetChild (3).GetChild (0).GetChild (3).gameObject.SetActive (false);
+				SeerPetInfoPanel.transform.GetChild (3).GetChild (0).GetChild (0).gameObject.SetActive (false);
+				SeerPetInfoPanel.transform.GetChild (3).GetChild (0).GetChild (3).gameObject.SetActive (true);
 				SeerPetInfoPanel.transform.GetChild (3).GetChild (0).GetChild (4).gameObject.SetActive (false);
 			}
 		} else {

@@ -35,6 +35,7 @@ public class UnlockPlayer : MonoBehaviour {
 
     public void UnlockPlayerClick() {
         if (!isPaySuccess) {
+            payCard = ServiceFactory.SharedFactory.GetCardService().GetCard(ServiceFactory.SharedFactory.GetCardService().GetSelecTedDeafultCardID());
             isPaySuccess = true;
             if (this.charcterId == 104)
             {

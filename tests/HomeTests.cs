@@ -176,6 +176,10 @@ public class HomeTests : GameTest
 		Assert.Equal(1, Pops(screen, "支付失败"));
 		Assert.False(pets.GetPetOwnedStatus(101));
 
+		pets.BuyTargetPet(104);   // owned, while no pet is in use: its use button shows
+		center.GetComponent<UICenterOnChild>().CenterOn(center.Find("4").gameObject);
+		Assert.Equal(new[] { false, true }, new[] { row.GetChild(0).gameObject.activeSelf, row.GetChild(3).gameObject.activeSelf });
+
 		center.GetComponent<UICenterOnChild>().CenterOn(center.Find("3").gameObject);
 		SetCoins(6000);
 		unlock.UnlockPet();
@@ -230,6 +234,14 @@ public class HomeTests : GameTest
 			Post(NotificationConstant.UI_REFRESH_UPGRADE_PRICE);
 			Assert.Equal("200", Text(info.transform.Find("Feed/Total")));
 		} finally { GeneralControler.selectCards.Clear(); }
+
+		var fresh = Scene("CardInfo").transform.Find("A/B/C/Panel/Unlock").GetComponent<UnlockPlayer>();
+		Host.Frame();
+		SeerPayServer.NextAnswer = "success";
+		fresh.charcterId = 103;
+		fresh.UnlockPlayerClick();   // a paid unlock on a screen that asked for no upgrade before it
+		Host.RunSeconds(1.1f);
+		Assert.Equal(level + 2, cards.GetCard(id).level);
 		NoExceptions();
 	}
 

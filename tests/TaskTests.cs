@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -28,6 +29,10 @@ public class TaskTests : GameTest
 		Assert.Equal(new Vector3(-77.9054f, -50, 0), diamond.localPosition);
 		Assert.Equal(new[] { "renwu_jinbi", "金币", "300" }, new[] { coin.GetChild(0).GetChild(0).GetComponent<UISprite>().spriteName, coin.GetChild(1).GetComponent<UILabel>().text, coin.GetChild(2).GetComponent<UILabel>().text });
 		Assert.Equal(new[] { "goumaichenggong_zuanshi", "钻石", "20" }, new[] { diamond.GetChild(0).GetChild(0).GetComponent<UISprite>().spriteName, diamond.GetChild(1).GetComponent<UILabel>().text, diamond.GetChild(2).GetComponent<UILabel>().text });
+		task.rewards.Add(new TaskReward { rewardType = "d010", rewardCount = 1 });
+		task.rewards.Add(new TaskReward { rewardType = "d010", rewardCount = 2 });
+		NotificationCenter.DefaultCenter.PostNotification(go.transform, NotificationConstant.UI_GET_REWARD_PANEL_SHOW, new Hashtable { { TaskService.GET_REWARD_TASK_KEY, task } });
+		Assert.Equal(new[] { 0f, -77.9054f, 77.9054f, -155.8108f }, new[] { 0, 1, 2, 3 }.Select(i => content.GetChild(i).localPosition.x));   // four cards, none on another
 		go.SendMessage("ConfirmCollectReward");
 		Assert.False(panel.gameObject.activeSelf);
 		NoErrors();
@@ -65,10 +70,11 @@ public class TaskTests : GameTest
 		f.GetPetDataService().UsePet(0);
 		PreviewLabs.PlayerPrefs.SetInt(TailService.USED_TAIL_ID_KEY, 0, true);
 		f.GetBadgeService().UpdateToNextBadge();
-		string row = "\n          Name : UILabel\n          X\n          Value : UILabel";
-		var detail = Scene("ScoreDetail", "ScoreDetail : ScoreMultipleDetailController\n  -Panel\n    A\n    B\n    Base\n      Value : UILabel\n    Body\n      Cards"
-			+ "\n        Row" + row + "\n        Row" + row + "\n        Row" + row + "\n      PetTail\n        Pet" + row + "\n        Tail" + row
-			+ "\n        -None\n        C\n        D\n        Skills : UILabel\n        Anchor\n      Badge\n        Named" + row + "\n        NoBadge\n");
+		string row = "\n          Name : UILabel\n          X\n          Value : UILabel", at = " : Transform localPosition=0;";
+		string description = "ScoreDetail : ScoreMultipleDetailController\n  -Panel\n    A\n    B\n    Base\n      Value : UILabel\n    Body\n      Cards"
+			+ "\n        Row" + at + "0;0" + row + "\n        Row" + at + "-40;0" + row + "\n        Row" + at + "-80;0" + row + "\n      PetTail" + at + "-120;0\n        Pet" + row + "\n        Tail" + row
+			+ "\n        -None\n        C\n        D\n        Skills : UILabel\n        Anchor\n      Badge\n        Named" + row + "\n        NoBadge\n";
+		var detail = Scene("ScoreDetail", description);
 		Host.Frame();
 		NotificationCenter.DefaultCenter.PostNotification(detail.transform, NotificationConstant.UI_SCORE_MULTIPLE_DETAIL_SHOW);
 		Transform panel = detail.transform.GetChild(0), cards = panel.GetChild(3).GetChild(0), petTail = panel.GetChild(3).GetChild(1), badge = panel.GetChild(3).GetChild(2);
@@ -81,6 +87,14 @@ public class TaskTests : GameTest
 		Assert.Equal(new[] { "Bronze", "x0.1" }, new[] { Text(badge.GetChild(0).GetChild(0)), Text(badge.GetChild(0).GetChild(2)) });
 		Assert.False(badge.GetChild(1).gameObject.activeSelf);
 		Assert.Equal(1, Tasks.GetTaskProgressCurrentCount(1));
+		Assert.Equal(new Vector3(8, -80, 0), petTail.localPosition);   // cards in rows 0 and 1: the pet and tail block takes row 2
+
+		f.GetLineUpService().ChangeToLineup(1, -1);
+		f.GetLineUpService().ChangeToLineup(2, 2);   // cards in rows 0 and 2: the block stays below them
+		var apart = Scene("ScoreDetail2", description);
+		Host.Frame();
+		apart.SendMessage("ScoreMultipleDetailShow");
+		Assert.Equal(new Vector3(0, -120, 0), apart.transform.GetChild(0).GetChild(3).GetChild(1).localPosition);
 		NoErrors();
 	}
 
@@ -127,6 +141,8 @@ public class TaskTests : GameTest
 		Tap(energy.GetChild(5).GetChild(1).position);
 		Assert.Equal(coins + 100, user.GetCoinCount());
 		Assert.False(Tasks.GetTaskIsGetReward(101));
+		NotificationCenter.DefaultCenter.PostNotification(page.transform, NotificationConstant.UI_TASK_PANEL_HIDE);
+		Assert.False(page.transform.GetChild(0).gameObject.activeSelf);
 		NoErrors();
 	}
 
