@@ -59,7 +59,7 @@ public class BossAttacker : MonoBehaviour
 				vt = Mathf.Abs(vt - Player.dt);
 				velocityX = Mathf.Abs((targetPosition.x - transform.localPosition.x))/vt;
 			    velocityY = velocityY - gravatY*Player.dt;
-				if(targetPosition.x<0){
+				if(targetPosition.x<transform.localPosition.x){
 					velocityX = -velocityX;
 				}
 				else{

@@ -5,12 +5,11 @@ public class PetPositionFix : MonoBehaviour {
 
 	public void SetupPetPosition()
 	{
-		// Falls back to pet 100 when none is chosen, then re-reads so usedPet reflects the stored
-		// default.
+		// Falls back to pet 100 when none is chosen, then reads that default pet back.
 		Pet usedPet = ServiceFactory.SharedFactory.GetPetDataService().GetUsedPet();
 		if (usedPet == null) {
 			ServiceFactory.SharedFactory.GetPetDataService().SetDefaultPet(100);
-			usedPet = ServiceFactory.SharedFactory.GetPetDataService().GetUsedPet();
+			usedPet = ServiceFactory.SharedFactory.GetPetDataService().GetDefaultPet();
 
 		}
         // fake dog for inital tutorial

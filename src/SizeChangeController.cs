@@ -38,11 +38,9 @@ public class SizeChangeController : MonoBehaviour
 	private void StartTweenThreeTimes (float timeA, float positonA, float timeB, float positonB, float timeC, float positonC)
 	{
 		Sequence mySequence = new Sequence (new SequenceParms ().Loops (1));
-		// The true argument makes each target relative to the current scale, not an absolute
-		// value.
-		mySequence.Append (HOTween.To (transform, timeA, new TweenParms ().Prop ("localScale", new Vector3 (positonA, positonA, positonA), true).Ease (EaseType.EaseOutCubic)));
-		mySequence.Append (HOTween.To (transform, timeB, new TweenParms ().Prop ("localScale", new Vector3 (positonB, positonB, positonB), true).Ease (EaseType.EaseInCubic)));
-		mySequence.Append (HOTween.To (transform, timeC, new TweenParms ().Prop ("localScale", new Vector3 (positonC, positonC, positonC), true).Ease (EaseType.EaseInCubic)));
+		mySequence.Append (HOTween.To (transform, timeA, new TweenParms ().Prop ("localScale", new Vector3 (positonA, positonA, positonA), false).Ease (EaseType.EaseOutCubic)));
+		mySequence.Append (HOTween.To (transform, timeB, new TweenParms ().Prop ("localScale", new Vector3 (positonB, positonB, positonB), false).Ease (EaseType.EaseInCubic)));
+		mySequence.Append (HOTween.To (transform, timeC, new TweenParms ().Prop ("localScale", new Vector3 (positonC, positonC, positonC), false).Ease (EaseType.EaseInCubic)));
 		mySequence.Play ();
 	}
 }

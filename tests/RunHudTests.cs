@@ -200,6 +200,8 @@ public class RunHudTests : GameTest
 		Assert.True(magnet.gameObject.activeSelf);
 		Host.RunSeconds(5);
 		Assert.False(magnet.gameObject.activeSelf);
+		Post(NotificationConstant.INGAME_CREAT_NEW_TOOL_COUNTDOWN, new Hashtable { { "ToolType", "SHIELD" } });
+		Assert.Equal(new Vector3(-260, 393, 0), timers.GetChild(0).GetChild(3).localPosition);
 		Post(NotificationConstant.INGAME_KILL_ALL_TOOLS);
 		Assert.False(player.GetComponent<Shield>().enabled || player.GetComponent<MagnetManager>().enabled || player.GetComponent<Enlarge>().enabled || player.GetComponent<DoubleCoinManager>().enabled);
 		NoErrors();
@@ -283,6 +285,9 @@ public class RunHudTests : GameTest
 		Assert.Equal("pet100(Clone)", pet.name);
 		Near(new Vector3(-0.99f, 0.75f, -1.15f), pet.localPosition);
 		ServiceFactory.SharedFactory.GetGuideService().SetGuideIndex(-1);
+		int containers = model.childCount;
+		fix.SetupPetPosition();   // tutorial done and no pet chosen: the default pet 100
+		Assert.Equal("pet100(Clone)", model.GetChild(containers).GetChild(0).name);
 		ServiceFactory.SharedFactory.GetPetDataService().UsePet(102);
 		fix.SetupPetPosition();
 		Assert.Equal("pet102(Clone)", model.GetChild(model.childCount - 1).GetChild(0).name);
@@ -334,7 +339,7 @@ public class RunHudTests : GameTest
 	[Fact]
 	public void SmallBehavioursScaleSoundAndClose()
 	{
-		var size = Scene("SizeFx", "SizeFx : SizeChangeController timeA=0.3 scaleA=0.2 timeB=0.2 scaleB=-0.2 timeC=0.1 scaleC=-1\n").transform;
+		var size = Scene("SizeFx", "SizeFx : SizeChangeController timeA=0.3 scaleA=1.2 timeB=0.2 scaleB=1 timeC=0.1 scaleC=0\n").transform;
 		size.localPosition = new Vector3(5, 5, 5);
 		var touch = new GameObject("touch").AddComponent<TouchSoundEffect>();
 		touch.sound = new AudioClip();

@@ -210,7 +210,11 @@ public class RunTests : GameTest
 		Near(new Vector3(1, 0, 30), skill.transform.position);
 
 		var shot = new GameObject("Shot").AddComponent<BossAttacker>();
+		boss.GetChild(0).localPosition = new Vector3(1, 0, 0);   // the boss right of the centre, the shot further right
+		shot.transform.position = boss.GetChild(0).position + new Vector3(8, 0, -40);   // x 3 in the boss's space (scale 4)
 		Touch(shot);
+		Host.Frame();
+		Assert.InRange(shot.transform.localPosition.x, 1f, 2.99f);   // it steers toward the boss
 		Host.RunSeconds(1.2f);
 		Assert.False(shot.gameObject.activeSelf);
 		Host.RunSeconds(0.5f);
