@@ -15,7 +15,7 @@ public class flyflagtest : MonoBehaviour {
 	}
 
     /// <summary>
-    /// Never called from the shown code.
+    /// Not called directly: reached by name, with SendMessage.
     /// </summary>
     void test(){
         Hashtable _body = new Hashtable();

@@ -9,7 +9,7 @@ using Xunit;
 namespace GameTests;
 using Assert = Xunit.Assert;
 
-/// <summary>Events and start-up (jobs 1, 8, 16, 17), each test with its own event server stand-in on loopback.</summary>
+/// <summary>Events and start-up, each test with its own event server stand-in on loopback.</summary>
 public class EventTests : GameTest
 {
 	EventServerHost server = EventServerHost.StartFromSeed();
@@ -18,7 +18,7 @@ public class EventTests : GameTest
 
 	void NoExceptionLogged() { Assert.DoesNotContain(Host.Log, l => l.Contains("Exception")); }
 
-	[Fact]   // job 8
+	[Fact]
 	public void ServerCallsGiveComputedResults()
 	{
 		EventServiceAsync client = new EventServiceAsync();
@@ -38,7 +38,7 @@ public class EventTests : GameTest
 		Assert.InRange((DateTime.Now - time.nowTime).TotalSeconds, 0, 5);
 	}
 
-	[Fact]   // job 8: the first commit's scenes run against the stand-in and report
+	[Fact]   // the game's own event-service test scenes run against the stand-in and report
 	public void EventServiceTestScenesRunAndReport()
 	{
 		new GameObject("update").AddComponent<EventServiceUpdateScoreTest>();
@@ -94,7 +94,7 @@ public class EventTests : GameTest
 
 	static int UserId { get { return ServiceFactory.SharedFactory.GetUserService().GetUserId(); } }
 
-	[Fact]   // job 1
+	[Fact]
 	public void StartUpListsEventsStoresRanksResumesTheTutorialAndShowsHome()
 	{
 		EventServiceAsync client = new EventServiceAsync();
@@ -207,7 +207,7 @@ public class EventTests : GameTest
 		return root.GetChild(root.childCount - 1).name == "SimpleMessage" ? root.GetChild(root.childCount - 1).GetComponent<UILabel>().text : null;
 	}
 
-	[Fact]   // job 16
+	[Fact]
 	public void EventMarketOpensThroughNavigationAndSellsACardForEventCoins()
 	{
 		EventRecorder seen;
@@ -256,7 +256,7 @@ public class EventTests : GameTest
 		Assert.Equal(600, ServiceFactory.SharedFactory.GetUserInfoService().GetEventCoinCount());
 	}
 
-	[Fact]   // job 17
+	[Fact]
 	public void MilestonesDrawMarkersAndProgressAndGrantOnePrize()
 	{
 		IList<EventInfo> events = ServiceFactory.SharedFactory.GetEventService().GetAllEventInfo();

@@ -21,7 +21,7 @@ public class ProfileTests : GameTest
 		PlayerPrefs.SetString(TimeService.countDownKey + UserInfoService.CD_STRENGTH_KEY, "100," + DateTime.Now.AddSeconds(-seconds).Ticks, true);
 	}
 
-	// Job 4: a fresh profile, balances, the recovery loop and the score multiplier.
+	// A fresh profile, balances, the recovery loop and the score multiplier.
 	[Fact]
 	public void WalletStartsFreshAndTheLoopRecovers()
 	{
@@ -107,7 +107,7 @@ public class ProfileTests : GameTest
 		Assert.Equal(225, user.GetLastGameGainCion());
 	}
 
-	// Job 5: buy, upgrade to the quality's top level, use, draw.
+	// Buy, upgrade to the quality's top level, use, draw.
 	[Fact]
 	public void PetsAreBoughtLevelledToTheTopUsedAndDrawn()
 	{
@@ -127,7 +127,7 @@ public class ProfileTests : GameTest
 		NoErrors();
 	}
 
-	// Job 6: every reward family is granted and shown.
+	// Every reward family is granted and shown.
 	[Fact]
 	public void RewardsAreCollectedAndShownByCode()
 	{
@@ -205,7 +205,7 @@ public class ProfileTests : GameTest
 
 	static void Tap(float x) { Tap(new Vector3(x, 10, 0)); }
 
-	// Job 7: a press and release on a MyButton clicks; during guide 0 step 0 only StartButtom works.
+	// A press and release on a MyButton clicks; during guide 0 step 0 only StartButtom works.
 	[Fact]
 	public void GuidedButtonsClickOnlyWhenAllowed()
 	{
@@ -225,7 +225,7 @@ public class ProfileTests : GameTest
 		NoErrors();
 	}
 
-	// Job 9: the counters show the stored counts at Start and after a refresh notification.
+	// The counters show the stored counts at Start and after a refresh notification.
 	[Fact]
 	public void CountersShowStoredCounts()
 	{
@@ -251,7 +251,7 @@ public class ProfileTests : GameTest
 		NoErrors();
 	}
 
-	// Job 10: the sound buttons reach AudioActive, which swaps icons, stores the flag and sets effect volumes.
+	// The sound buttons reach AudioActive, which swaps icons, stores the flag and sets effect volumes.
 	[Fact]
 	public void SoundButtonsMuteAndRestoreEffects()
 	{
@@ -278,7 +278,7 @@ public class ProfileTests : GameTest
 		NoErrors();
 	}
 
-	// Job 11: the side panel's mail marker follows the unread mail.
+	// The side panel's mail marker follows the unread mail.
 	[Fact]
 	public void SidePanelMailMarkerFollowsUnreadMail()
 	{

@@ -7,7 +7,7 @@ using Xunit;
 namespace GameTests;
 using Assert = Xunit.Assert;
 
-/// <summary>Jobs 26-29: pause and result pages, start boosters and tool timers, the run HUD, small behaviours.</summary>
+/// <summary>Pause and result pages, start boosters and tool timers, the run HUD, small behaviours.</summary>
 public class RunHudTests : GameTest
 {
 	// The run's scene as Unity loads it: a level piece with its road, the player carried by its road follower (the

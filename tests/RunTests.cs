@@ -6,7 +6,7 @@ using Xunit;
 namespace GameTests;
 using Assert = Xunit.Assert;
 
-/// <summary>Jobs 22-25: flight, boss fight, road triggers and cameras, revive page.</summary>
+/// <summary>Flight, boss fight, road triggers and cameras, revive page.</summary>
 public class RunTests : GameTest
 {
 	// The run's scene as Unity would load it: a level piece (road path first, effects container sixth), the player
