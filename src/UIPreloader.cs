@@ -197,21 +197,21 @@ public class UIPreloader : MonoBehaviour
         NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_HOME_ACTIVE_SHOW);
         // Runs before the mode branch, so the tutorial state is fixed before any page is shown.
         CheckFreshmenGuideStatus();
-        ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(1);
+        ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(GameModeService.UI_MODE);
         int lastMode = ServiceFactory.SharedFactory.GetGameModeService().GetLastGameMode();
         
         EventLocalService.isNormalDetailPage = true;
-        if (lastMode == 4)
+        if (lastMode == GameModeService.CHALLANGE_MODE)
         {
             // The last mode is reset to 1 so a later start does not reopen the same page again.
-            ServiceFactory.SharedFactory.GetGameModeService().SetLastGameMode(1);
+            ServiceFactory.SharedFactory.GetGameModeService().SetLastGameMode(GameModeService.UI_MODE);
             NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_BADGE_PANEL_SHOW);
             isLastChallenge = true;
         }
-        else if (lastMode == 8)
+        else if (lastMode == GameModeService.EVENT_MODE)
         {
             Debug.LogError("here0");
-            ServiceFactory.SharedFactory.GetGameModeService().SetLastGameMode(1);
+            ServiceFactory.SharedFactory.GetGameModeService().SetLastGameMode(GameModeService.UI_MODE);
             int eventId = ServiceFactory.SharedFactory.GetEventLocalService().ReadLastUnderwayEventId();
             Debug.LogError(EventLocalService.netStat);
             // The rank page is shown only when the network worked, the player is in a group for
@@ -572,7 +572,7 @@ public class UIPreloader : MonoBehaviour
                 }
                 else if (guideStep >= 7 && guideStep <= 11)
                 {
-                    ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(8);
+                    ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(GameModeService.EVENT_MODE);
                     ServiceFactory.SharedFactory.GetGuideService().SetGuideStep(11);
                 }
             }

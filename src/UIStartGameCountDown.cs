@@ -129,7 +129,7 @@ public class UIStartGameCountDown : MonoBehaviour
         switch (mode)
         {
             // Mode 4 hides panel children 1, 3 and 4 and picks the first unfinished badge task.
-            case 4:
+            case GameModeService.CHALLANGE_MODE:
                 playingUIPanel.transform.GetChild(1).gameObject.SetActive(false);
                 playingUIPanel.transform.GetChild(3).gameObject.SetActive(false);
                 playingUIPanel.transform.GetChild(4).gameObject.SetActive(false);                 

@@ -795,7 +795,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 				}
 
 				AddStrengthCount(waterCount, false);
-				ServiceFactory.SharedFactory.GetTimeService().ResetCountDown("CD_STRENGTH_KEY");
+				ServiceFactory.SharedFactory.GetTimeService().ResetCountDown(CD_STRENGTH_KEY);
 				NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_REFRESH_STAMINA_COUNT);
 			}
 

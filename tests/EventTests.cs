@@ -140,7 +140,7 @@ public class EventTests : GameTest
 		PreviewLabs.PlayerPrefs.SetInt("EVENT_GROUP_ID_1_" + UserId, 1, true);
 		PreviewLabs.PlayerPrefs.SetBool("EVENT_RANK_DATA_UPDATED_1", true, true);
 		PreviewLabs.PlayerPrefs.SetInt("LAST_UNDERWAY_EVENT_ID", 1, true);
-		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(8);   // last mode 8: no network, so it stays home
+		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(GameModeService.EVENT_MODE);   // last mode the event mode: no network, so it stays home
 		GameObject cover;
 		EventRecorder seen = StartUp(out cover);
 		Assert.Equal(new[] { "UI_HOME_ACTIVE_SHOW" }, seen.names);
@@ -152,25 +152,25 @@ public class EventTests : GameTest
 	}
 
 	[Fact]
-	public void LastMode4ReopensTheBadgePanel()
+	public void LastChallengeModeReopensTheBadgePanel()
 	{
-		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(4);   // a badge challenge run was under way
+		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(GameModeService.CHALLANGE_MODE);   // a badge challenge run was under way
 		GameObject panel = Scene("BadgePage", "BadgePage : BadgePageController\n  -Page\n").transform.GetChild(0).gameObject;
 		GameObject cover;
 		Assert.Equal(new[] { "UI_HOME_ACTIVE_SHOW" }, StartUp(out cover).names);
 		Assert.True(panel.activeSelf);
 		Assert.True(UIPreloader.isLastChallenge);
-		Assert.Equal(1, ServiceFactory.SharedFactory.GetGameModeService().GetLastGameMode());
+		Assert.Equal(GameModeService.UI_MODE, ServiceFactory.SharedFactory.GetGameModeService().GetLastGameMode());
 		NoExceptionLogged();
 	}
 
 	[Fact]
-	public void LastMode8AsksForTheEventDetailAndRankPagesInOrder()
+	public void LastEventModeAsksForTheEventDetailAndRankPagesInOrder()
 	{
 		PreviewLabs.PlayerPrefs.SetInt("EVENT_GROUP_ID_1_" + UserId, 1, true);
 		PreviewLabs.PlayerPrefs.SetBool("EVENT_RANK_DATA_UPDATED_1", true, true);
 		PreviewLabs.PlayerPrefs.SetInt("LAST_UNDERWAY_EVENT_ID", 1, true);
-		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(8);
+		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(GameModeService.EVENT_MODE);
 		GameObject cover;
 		EventRecorder seen = StartUp(out cover);
 		Assert.Equal(new[] { "UI_HOME_ACTIVE_SHOW", "UiNavigationShowEVENT_PAGE", "UiNavigationHideEVENT_PAGE", "UiNavigationShowEVENT_DETAIL_PAGE",

@@ -91,10 +91,10 @@ public class GameDataTests : GameTest
 		Assert.Equal(GameModeService.UI_MODE, m.GetCurrentGameMode());
 		Assert.True(UnityEngine.PlayerPrefs.HasKey(GameModeService.GAME_MODE_KEY));
 		m.SetCurrentGameMode(GameModeService.NORMAL_MODE);
-		Assert.Equal(new[] { 2, 1 }, new[] { m.GetCurrentGameMode(), m.GetLastGameMode() });
+		Assert.Equal(new[] { GameModeService.NORMAL_MODE, GameModeService.UI_MODE }, new[] { m.GetCurrentGameMode(), m.GetLastGameMode() });
 		m.SetCurrentGameMode(GameModeService.CHALLANGE_MODE);
-		Assert.Equal(new[] { 4, 2 }, new[] { m.GetCurrentGameMode(), m.GetLastGameMode() });
+		Assert.Equal(new[] { GameModeService.CHALLANGE_MODE, GameModeService.NORMAL_MODE }, new[] { m.GetCurrentGameMode(), m.GetLastGameMode() });
 		m.SetCurrentGameMode(GameModeService.CHALLANGE_MODE);
-		Assert.Equal(4, m.GetLastGameMode());
+		Assert.Equal(GameModeService.CHALLANGE_MODE, m.GetLastGameMode());
 	}
 }

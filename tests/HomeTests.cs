@@ -88,20 +88,20 @@ public class HomeTests : GameTest
 		Assert.True(heard.Heard("UI_TOOL_ACTIVE_CONTROLER") && heard.Heard("UI_HOME_ACTIVE_SHOW"));
 
 		var modes = ServiceFactory.SharedFactory.GetGameModeService();
-		modes.SetCurrentGameMode(1);
+		modes.SetCurrentGameMode(GameModeService.UI_MODE);
 		home.transform.Find("Start").GetComponent<StartButtonControler>().StartGame();
 		Assert.True(home.transform.Find("UIPreLoader/Cover").gameObject.activeSelf);
-		Assert.Equal(2, modes.GetCurrentGameMode());
+		Assert.Equal(GameModeService.NORMAL_MODE, modes.GetCurrentGameMode());
 		Host.Frame();
 		Assert.Equal(GameStarter.GAME_LEVEL, Application.loadedLevelName);
 		NoExceptions();
 		Host.Reset();   // back home (the level load cleared the scene) for the tool page's start
 		home = Scene("Home");
-		modes.SetCurrentGameMode(1);
+		modes.SetCurrentGameMode(GameModeService.UI_MODE);
 		PreviewLabs.PlayerPrefs.SetString(ToolService.ACTIVE_MYSERIOUS_BOX_KEY, "7", true);
 		home.transform.Find("Tools/Button").gameObject.SendMessage("StartGameNormal");
-		Assert.Equal(2, modes.GetCurrentGameMode());
-		Assert.Equal(2, modes.GetLastGameMode());
+		Assert.Equal(GameModeService.NORMAL_MODE, modes.GetCurrentGameMode());
+		Assert.Equal(GameModeService.NORMAL_MODE, modes.GetLastGameMode());
 		Assert.Empty(ServiceFactory.SharedFactory.GetToolService().GetNowActiveMyseriousBoxSkill());
 		Assert.True(ServiceFactory.SharedFactory.GetSkillService().GetIfcanDierushFromMyserious());   // box 7's free dash kept for the run
 		Host.Frame();

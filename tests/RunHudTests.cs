@@ -230,7 +230,7 @@ public class RunHudTests : GameTest
 	public void TutorialLevelKeepsControlOffAndBadgeModeShowsTheFirstUnfinishedTask()
 	{
 		Run("lv_seer_tutorial_1");
-		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(4);
+		ServiceFactory.SharedFactory.GetGameModeService().SetCurrentGameMode(GameModeService.CHALLANGE_MODE);
 		Tasks.SetTaskIsComplete(1001, true);
 		Host.Frame();
 		Post(NotificationConstant.INGAME_GAME_INIT_COMPLETE);
