@@ -65,7 +65,7 @@ public class EventMarketBuy : MonoBehaviour
             if (id == 0 || id == 1)
             {
                 int characterID = transform.parent.GetChild(2).GetChild(1).GetComponent<CardBookSelfControl>().characterID;
-                int count = ServiceFactory.SharedFactory.GetRewardService().CollectReward(exchangeItems[id].type, 1);
+                ServiceFactory.SharedFactory.GetRewardService().CollectReward(exchangeItems[id].type, 1);
                 // CARD_ID + 0 refers to the first card in the panel data; this panel shows only
                 // one.
                 data.Add(MarketCardController.CARD_ID + 0, characterID);

@@ -141,7 +141,7 @@ public class GameDataService : IGameDataService
 	/// </summary>
 	public PlayerUpgradeInfo GetPlayerUpgradeInfoByPlayerId(int id)
 	{
-		var info = new PlayerUpgradeInfo();
+		PlayerUpgradeInfo info;
 		this.dataForPlayerUpgradeLevel.TryGetValue (id, out info);
 		if(info != null)
 			return info;
@@ -392,33 +392,22 @@ public class GameDataService : IGameDataService
 			var id = int.Parse( cols[0] );
 			playerInfo.playerId = id;
 			
-			var name = cols[1];
-			playerInfo.playerName = name;
+			playerInfo.playerName = cols[1];
 			
 			var levelInfoList = new List<PlayerLevelInfo>();
 			for(int j=0; j<5; j++)
 			{
 				PlayerLevelInfo levelInfo = new PlayerLevelInfo();
-				var levelCost = int.Parse(cols[j*3+2]);
-				levelInfo.levelCost = levelCost;
-				levelInfo.levelCost = levelCost;
-				var levelType= int.Parse(cols[j*3+3]);
-				levelInfo.levelType = levelType;
-				levelInfo.levelType = levelType;
-				var levelAddtion = float.Parse(cols[j*3+4]);
-				levelInfo.levelAddtion = levelAddtion;
-				levelInfo.levelAddtion = levelAddtion;
+				levelInfo.levelCost = int.Parse(cols[j*3+2]);
+				levelInfo.levelType = int.Parse(cols[j*3+3]);
+				levelInfo.levelAddtion = float.Parse(cols[j*3+4]);
 				levelInfoList.Add(levelInfo);
 			}
 			playerInfo.levelInfoList = levelInfoList;
-			var maxLevelCost = int.Parse(cols[17]);
-			playerInfo.maxLevelCost = maxLevelCost;
-			var maxLevelType = int.Parse(cols[18]);
-			playerInfo.maxLevelType = maxLevelType;
-			var maxLevelSkillId = cols[19];
-			playerInfo.maxLevelSkillId = maxLevelSkillId;
-			var maxLevel = int.Parse(cols[20]);
-			playerInfo.maxLevel = maxLevel;
+			playerInfo.maxLevelCost = int.Parse(cols[17]);
+			playerInfo.maxLevelType = int.Parse(cols[18]);
+			playerInfo.maxLevelSkillId = cols[19];
+			playerInfo.maxLevel = int.Parse(cols[20]);
 
 			// Uses Add, so a repeated player id throws ArgumentException instead of being skipped
 			// like the other tables.

@@ -32,9 +32,7 @@ public class GameModeService : IGameModeService
 			PlayerPrefs.SetInt(GAME_MODE_KEY, UI_MODE);
 		}
 		
-		int currentMode = PlayerPrefs.GetInt(GAME_MODE_KEY);
-		
-		return currentMode;
+		return PlayerPrefs.GetInt(GAME_MODE_KEY);
 		
 	}
 
@@ -58,9 +56,7 @@ public class GameModeService : IGameModeService
 			PlayerPrefs.SetInt(LAST_GAME_MODE_KEY, UI_MODE);
 		}
 		
-		int lastMode = PlayerPrefs.GetInt(LAST_GAME_MODE_KEY);
-		
-		return lastMode;
+		return PlayerPrefs.GetInt(LAST_GAME_MODE_KEY);
 	}
 	
 	public void SetLastGameMode (int inGameMode)

@@ -47,14 +47,11 @@ public class GradeUpControl : MonoBehaviour
 	}
 
 	public int CheckGradeUpCount(){
-		int gradeUpCount = ServiceFactory.SharedFactory.GetToolService().GetToolCount(TOOL_TYPE.SCORE_MULTIPLIER_UP);
-
-		return gradeUpCount;
+		return ServiceFactory.SharedFactory.GetToolService().GetToolCount(TOOL_TYPE.SCORE_MULTIPLIER_UP);
 	}
 
 	public int CheckStartRushCount(){
-		int startRushCount = ServiceFactory.SharedFactory.GetToolService().GetToolCount(TOOL_TYPE.DIE_RUSH);
-		return startRushCount;
+		return ServiceFactory.SharedFactory.GetToolService().GetToolCount(TOOL_TYPE.DIE_RUSH);
 	}
 
 	public void GradeUpButtonShow(){

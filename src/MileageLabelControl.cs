@@ -18,11 +18,10 @@ public class MileageLabelControl : MonoBehaviour
 		// Scales x positions by the ratio of the screen aspect to 0.5633803, the reference
 		// width-to-height ratio.
 		float screenAspect = Screen.width*1.0f/Screen.height;
-		float uiRoot750Width = 0.5633803f;
-		float localTargetZ = transform.localPosition.x;
+		float referenceAspect = 0.5633803f;
 		// E.g. on a 9:16 screen the ratio is about 0.99, keeping x near 278.
-		float localTargetX = (screenAspect/uiRoot750Width)*278f*1f;
-		float localStartX = (screenAspect/uiRoot750Width)*transform.localPosition.x*1f;
+		float localTargetX = (screenAspect/referenceAspect)*278f;
+		float localStartX = (screenAspect/referenceAspect)*transform.localPosition.x;
 
 		targetPostion = new Vector3 (localTargetX, 160f, 0f);
 		startPostion = new Vector3 (localStartX, transform.localPosition.y, transform.localPosition.z);

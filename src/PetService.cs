@@ -144,12 +144,10 @@ public class PetService:IPetService
 	}
 	
 	/// <summary>
-	/// A draw either unlocks the pet or, if it is already owned, tries to upgrade it. The local
-	/// System.Random is never used.
+	/// A draw either unlocks the pet or, if it is already owned, tries to upgrade it.
 	/// </summary>
 	public Pet BuyPetSet(bool ishighQuality)
 	{
-		System.Random random = new System.Random();
 		Pet result;
 		float[] buyPetProbability;
 		if (ishighQuality) {
@@ -289,8 +287,7 @@ public class PetService:IPetService
 		{
 			PlayerPrefs.SetBool(key, false, true);
 		}
-		bool result = PlayerPrefs.GetBool(key);
-		return result;
+		return PlayerPrefs.GetBool(key);
 	}
 	
 	public void SetPetLevel(int petId, int level)

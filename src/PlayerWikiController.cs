@@ -20,8 +20,7 @@ public class PlayerWikiController : MonoBehaviour {
 	}
 
 	public void RefreshOwnerData(){
-		IList<Card> ownerCardList = new List<Card>();
-		ownerCardList = ServiceFactory.SharedFactory.GetCardService().GetAllCards();
+		IList<Card> ownerCardList = ServiceFactory.SharedFactory.GetCardService().GetAllCards();
 		string wikiNameKey;
 		int starLevel;
 		// An empty card list leaves wikiNameKey and starLevel unassigned; both are only written

@@ -372,10 +372,6 @@ public class RebirthPageController : MonoBehaviour
 		gameobjectNewTransform.transform.position = Player.sharedPlayer().transform.parent.position;
 		gameobjectNewTransform.transform.rotation = Player.sharedPlayer().transform.parent.rotation;
 		
-		Vector3 transformPositon;
-		transformPositon = new Vector3 ();
-		transformPositon = Player.sharedPlayer().transform.parent.position;
-		
 		Debug.LogError("die position     "+Player.sharedPlayer().transform.parent.position);
 		Debug.Log("die momo position "+Player.sharedPlayer().transform.parent.position);
 		

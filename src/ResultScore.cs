@@ -15,7 +15,7 @@ public class ResultScore : MonoBehaviour {
 		
 		// Rounds the final score into steps of roughly 1/120 of the total, taken once per frame;
 		// for example a score of 1200 rises by 10 each frame.
-		velocityScore = (destance * 1.0f / calculateTime * 1) * dt;
+		velocityScore = (destance / calculateTime) * dt;
 		Debug.Log(destance+"   "+velocityScore + "   " +  calculateTime);
 		
 	}

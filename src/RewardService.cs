@@ -269,11 +269,9 @@ public class RewardService : MonoBehaviour ,IRewardService{
 			// The card id is also used as an index into the players data, and its topStar sets the
 			// starting star and level.
 			int topStar = int.Parse(players [target] ["topStar"].ToString());
-			int re = ServiceFactory.SharedFactory.GetCardService().CreateTargetCard(target,
+			return ServiceFactory.SharedFactory.GetCardService().CreateTargetCard(target,
 				                                                                 ServiceFactory.SharedFactory.GetGameDataService().GetStartLevelForStar(topStar),
 				                                                                 ServiceFactory.SharedFactory.GetGameDataService().GetStartStarForStar(topStar));
-			
-			return re;
 		}
 		
 		if(rewardType.Substring(0,1).Equals("b"))

@@ -63,14 +63,12 @@ public class StartRushController : MonoBehaviour
 	
 	public int CheckStartRushCount ()
 	{
-		int startrushcount=ServiceFactory.SharedFactory.GetToolService ().GetToolCount (TOOL_TYPE.DIE_RUSH);
-		return startrushcount;
+		return ServiceFactory.SharedFactory.GetToolService ().GetToolCount (TOOL_TYPE.DIE_RUSH);
 	}
 	
 	public int CheckGradeUpCount ()
 	{
-		int count =ServiceFactory.SharedFactory.GetToolService ().GetToolCount (TOOL_TYPE.SCORE_MULTIPLIER_UP);
-		return count;
+		return ServiceFactory.SharedFactory.GetToolService ().GetToolCount (TOOL_TYPE.SCORE_MULTIPLIER_UP);
 	}
 	
 	public void StartRushButtonShow ()

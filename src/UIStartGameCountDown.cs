@@ -100,9 +100,9 @@ public class UIStartGameCountDown : MonoBehaviour
     public void PlayStartAnimation()
     {
         // 演出时间，飞机出现后，开一小会的飞机动画
-        HOTween.To(this, 0.7f, (new TweenParms()).Prop("name", name).Ease(EaseType.Linear).OnComplete((TweenDelegate.TweenCallback)PlayAnimation));
+        HOTween.To(this, 0.7f, (new TweenParms()).Prop("name", name).Ease(EaseType.Linear).OnComplete(PlayAnimation));
 
-        HOTween.To(this, 2.3f, (new TweenParms()).Prop("name", name).Ease(EaseType.Linear).OnComplete((TweenDelegate.TweenCallback)SetSpeed));
+        HOTween.To(this, 2.3f, (new TweenParms()).Prop("name", name).Ease(EaseType.Linear).OnComplete(SetSpeed));
     }
     public void SetSpeed ()
 	{
@@ -173,10 +173,10 @@ public class UIStartGameCountDown : MonoBehaviour
     public void RefreshGameMainTask()
     {
         Task _mainTask = ServiceFactory.SharedFactory.GetTaskService().GetMainTasks();
-        int total = ServiceFactory.SharedFactory.GetTaskService().GetTaskProgressCurrentCount(_mainTask.id);
+        int currentCount = ServiceFactory.SharedFactory.GetTaskService().GetTaskProgressCurrentCount(_mainTask.id);
         // Progress ratio, e.g. 30 of 100 gives 0.3; a targetCount of 0 yields infinity or NaN
         // rather than an exception.
-        float _number = ((float)total / (float)_mainTask.targetCount);
+        float progress = (float)currentCount / _mainTask.targetCount;
         Sequence _sequence = new Sequence();
         _sequence.Play();
     }

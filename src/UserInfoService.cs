@@ -240,8 +240,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 		// Exactly three entries are read back, so the stored JSON must hold at least three
 		// booleans.
 		for (int i = 0; i < 3; i++) {
-			bool locky = bool.Parse (data [i].ToString ());
-			slotsLocked[i] = locky;
+			slotsLocked[i] = bool.Parse (data [i].ToString ());
 		}
 
 	}
@@ -270,8 +269,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 			PlayerPrefs.SetInt (TOTAL_COIN_KEY, 0,true);
 		}
 
-		int coinCount = PlayerPrefs.GetInt (TOTAL_COIN_KEY);
-		return coinCount;
+		return PlayerPrefs.GetInt (TOTAL_COIN_KEY);
 	}
 
 	public void AddCoinCount (int delta)
@@ -286,8 +284,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 			PlayerPrefs.SetInt (TOTAL_DIAMOND_KEY, 999999,true);
 		}
 
-		int diamondCount = PlayerPrefs.GetInt (TOTAL_DIAMOND_KEY);
-		return diamondCount;
+		return PlayerPrefs.GetInt (TOTAL_DIAMOND_KEY);
 	}
 
 	public void AddDiamondCount (int delta)
@@ -302,8 +299,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 		if (!PlayerPrefs.HasKey (TOTAL_EVENT_COIN_KEY)) {
 			PlayerPrefs.SetInt (TOTAL_EVENT_COIN_KEY, 0,true);
 		}
-		int eventCoinCount = PlayerPrefs.GetInt (TOTAL_EVENT_COIN_KEY);
-		return eventCoinCount;
+		return PlayerPrefs.GetInt (TOTAL_EVENT_COIN_KEY);
 	}
 
 	public void AddEventCoinCount (int delta)
@@ -320,8 +316,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 	{
 		// Each tool has its own key, made of the prefix followed by the id, for example
 		// TOTAL_TOOL_KEY3. A tool that has never been stored reads as 0.
-		int toolCount = PlayerPrefs.GetInt (TOTAL_TOOL_KEY + toolId);
-		return toolCount;
+		return PlayerPrefs.GetInt (TOTAL_TOOL_KEY + toolId);
 	}
 
 	public void AddToolCount (int toolId, int delta)
@@ -336,8 +331,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 	{
 		CheckAndInitializeStrength();
 
-		int strengthCount = PlayerPrefs.GetInt (TOTAL_STRENGTH_KEY);
-		return strengthCount;
+		return PlayerPrefs.GetInt (TOTAL_STRENGTH_KEY);
 	}
 
 	public void AddStrengthCount (int delta,bool type)
@@ -365,8 +359,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 
 	public string GetLastStrengthCoolDown ()
 	{
-		string CDStrengthData = PlayerPrefs.GetString (CD_STRENGTH_KEY);
-		return CDStrengthData;
+		return PlayerPrefs.GetString (CD_STRENGTH_KEY);
 	}
 
 	public void AddFreeCoinPetCount (int delta, bool type)
@@ -446,50 +439,42 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 
 	public int GetFreeCoinPetCount ()
 	{
-		int freeCoinPetCount = PlayerPrefs.GetInt (TOTAL_FREE_COIN_PET_KEY);
-		return freeCoinPetCount;
+		return PlayerPrefs.GetInt (TOTAL_FREE_COIN_PET_KEY);
 	}
 	
 	public int GetFreeDiamondPetCount ()
 	{
-		int freeDiamondPetCount = PlayerPrefs.GetInt (TOTAL_FREE_DIAMOND_PET_KEY);
-		return freeDiamondPetCount;
+		return PlayerPrefs.GetInt (TOTAL_FREE_DIAMOND_PET_KEY);
 	}
 	
 	public int GetCostCoinPetCount ()
 	{
-		int costCoinPetCount = PlayerPrefs.GetInt (TOTAL_COST_COIN_PET_KEY);
-		return costCoinPetCount;
+		return PlayerPrefs.GetInt (TOTAL_COST_COIN_PET_KEY);
 	}
 	
 	public int GetCostDiamondPetCount ()
 	{
-		int costDiamondPetCount = PlayerPrefs.GetInt (TOTAL_COST_DIAMOND_PET_KEY);
-		return costDiamondPetCount;
+		return PlayerPrefs.GetInt (TOTAL_COST_DIAMOND_PET_KEY);
 	}
 
 	private string GetLastFreeCoinPetCoolDown ()
 	{
-		string CDFreeCoinPetData = PlayerPrefs.GetString (CD_FREE_COIN_PET_KEY);
-		return CDFreeCoinPetData;
+		return PlayerPrefs.GetString (CD_FREE_COIN_PET_KEY);
 	}
 	
 	private string GetLastFreeDiamondPetCoolDown ()
 	{
-		string CDFreeDiamondPetData = PlayerPrefs.GetString (CD_FREE_DIAMOND_PET_KEY);
-		return CDFreeDiamondPetData;
+		return PlayerPrefs.GetString (CD_FREE_DIAMOND_PET_KEY);
 	}
 	
 	private string GetLastCostCoinPetCoolDown ()
 	{
-		string CDCostCoinPetData = PlayerPrefs.GetString (CD_COST_COIN_PET_KEY);
-		return CDCostCoinPetData;
+		return PlayerPrefs.GetString (CD_COST_COIN_PET_KEY);
 	}
 	
 	private string GetLastCostDiamondPetCoolDown ()
 	{
-		string CDCostDiamondPetData = PlayerPrefs.GetString (CD_COST_DIAMOND_PET_KEY);
-		return CDCostDiamondPetData;
+		return PlayerPrefs.GetString (CD_COST_DIAMOND_PET_KEY);
 	}
 
 	public int GetFreeCoinPetTotalRecoverySeconds ()
@@ -542,14 +527,12 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 
 	public int GetFreeCoinCardCount ()
 	{
-		int freeCoinCardCount = PlayerPrefs.GetInt (TOTAL_FREE_COIN_CARD_KEY);
-		return freeCoinCardCount;
+		return PlayerPrefs.GetInt (TOTAL_FREE_COIN_CARD_KEY);
 	}
 	
 	public int GetFreeDiamondCardCount ()
 	{
-		int freeDiamondCardCount = PlayerPrefs.GetInt (TOTAL_FREE_DIAMOND_CARD_KEY);
-		return freeDiamondCardCount;
+		return PlayerPrefs.GetInt (TOTAL_FREE_DIAMOND_CARD_KEY);
 	}
 
 	public int GetCostCoinCardPrice ()
@@ -601,14 +584,12 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 
 	public int GetChallangeBallCount ()
 	{
-		int ballCount = PlayerPrefs.GetInt (TOTAL_CHALLANGE_BALL_KEY);
-		return ballCount;
+		return PlayerPrefs.GetInt (TOTAL_CHALLANGE_BALL_KEY);
 	}
 
 	public string GetLastChallangeBallCoolDown ()
 	{
-		string BallCDData = PlayerPrefs.GetString (CD_CHALLANGE_BALL_KEY); 
-		return BallCDData;
+		return PlayerPrefs.GetString (CD_CHALLANGE_BALL_KEY);
 	}
 
 	public void SetLastChallangeBallCoolDown (string cd)
@@ -618,8 +599,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 
 	public float GetChallangeBallRate ()
 	{
-		float ballRateData = PlayerPrefs.GetFloat (RATE_CHALLANGE_BALL_KEY);
-		return ballRateData;
+		return PlayerPrefs.GetFloat (RATE_CHALLANGE_BALL_KEY);
 	}
 
 	public void SetChallangeBallRate (float rateData)
@@ -654,8 +634,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 			PlayerPrefs.SetString (TIME_KEY, DateTime.Now.ToString(),true);
 		}
 		
-		string time = PlayerPrefs.GetString (TIME_KEY);
-		return time;
+		return PlayerPrefs.GetString (TIME_KEY);
 	
 	}
 	
@@ -934,9 +913,7 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 		// The additive sources are summed first, then multiplied by 1 plus the percent bonuses.
 		// For example, team 1, tail 0.2, pet 0.3, badge 0 and items 0.5 with a 0.1 percent give
 		// 2.0 * 1.1 = 2.2.
-		float scoreMulti = (scoreMultiply + tailScoreMultiplier + petScoreMultiplier + badgeScoreMultiplier + itemScoreMultiplier) * finalScoreMultiplier;
-
-		return scoreMulti;
+		return (scoreMultiply + tailScoreMultiplier + petScoreMultiplier + badgeScoreMultiplier + itemScoreMultiplier) * finalScoreMultiplier;
 
 		#endregion
 	}
