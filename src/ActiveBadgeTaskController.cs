@@ -29,7 +29,7 @@ public class ActiveBadgeTaskController : MonoBehaviour
 	// 显示能量球
 	public void ShowChallangeBall (Notification notif)
 	{
-		float timeCountdown = 0;
+		float percentageSum = 0;
 		// Both keys must be present in the notification data; a missing key throws and a wrong
 		// type fails the cast.
 		int activeBadgeFirstUncompleteTaskId = (int)notif.data [BadgePageController.FIRST_UNCOMPLETE_TASK_ID_KEY];
@@ -41,22 +41,22 @@ public class ActiveBadgeTaskController : MonoBehaviour
 			GameObject challangeSolt = challangeList.transform.GetChild (i).gameObject;
 			challangeSolt.transform.GetChild (2).GetComponent<IconCutOffBlendModifier> ().alpha = soltList [i].percentage;
 			// The summed percentages run from 0 to 2: one full ball adds 1.
-			timeCountdown += soltList [i].percentage;
+			percentageSum += soltList [i].percentage;
 		}
 		
 		// The countdown shows the time left on the ball now filling, at 60 s per full ball, e.g. a
 		// sum of 1.25 shows (1 - 0.25) * 60 = 45.
-		if (timeCountdown < 1) {
+		if (percentageSum < 1) {
 			// 配置倒计时
-			transform.GetChild (0).GetChild (3).GetChild (0).GetComponent<UILabel> ().text = ((1 - timeCountdown) * 60).ToString ("f0"); // 秒
+			transform.GetChild (0).GetChild (3).GetChild (0).GetComponent<UILabel> ().text = ((1 - percentageSum) * 60).ToString ("f0"); // 秒
 			transform.GetChild (0).GetChild (3).GetChild (0).gameObject.SetActive (true);
 			transform.GetChild (0).GetChild (3).GetChild (3).gameObject.SetActive (true); // 秒
-		} else if (timeCountdown >= 0 && timeCountdown < 2) {
+		} else if (percentageSum >= 0 && percentageSum < 2) {
 			// 配置倒计时
-			transform.GetChild (0).GetChild (3).GetChild (0).GetComponent<UILabel> ().text = ((1 - (timeCountdown - 1)) * 60).ToString ("f0"); // 秒
+			transform.GetChild (0).GetChild (3).GetChild (0).GetComponent<UILabel> ().text = ((1 - (percentageSum - 1)) * 60).ToString ("f0"); // 秒
 			transform.GetChild (0).GetChild (3).GetChild (0).gameObject.SetActive (true);
 			transform.GetChild (0).GetChild (3).GetChild (3).gameObject.SetActive (true); // 秒
-		} else if (timeCountdown >= 2) {
+		} else if (percentageSum >= 2) {
 			// 隐藏倒计时
 			transform.GetChild (0).GetChild (3).GetChild (0).gameObject.SetActive (false);
 			transform.GetChild (0).GetChild (3).GetChild (3).gameObject.SetActive (false); // 秒

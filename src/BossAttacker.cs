@@ -21,7 +21,7 @@ public class BossAttacker : MonoBehaviour
 
 	private Vector3 targetPosition;
 
-	private float vt;
+	private float remainingTime;
 
 	// Use this for initialization
 	void Start ()
@@ -35,7 +35,7 @@ public class BossAttacker : MonoBehaviour
 			// speed is 5.
 			gravatY =2* height/(myTime*myTime);
 			velocityY = gravatY*myTime;
-			vt = myTime;
+			remainingTime = myTime;
 			// Reparenting to the boss's parent lets the flight be computed in the boss's local
 			// space.
 			bossObj = Player.sharedPlayer().transform.parent.FindChild("Boss").transform.GetChild(0).gameObject;
@@ -56,8 +56,8 @@ public class BossAttacker : MonoBehaviour
 
 				// Remaining time counts down by frame time; Abs keeps it positive after it passes
 				// zero, so the horizontal steering never divides by a negative time.
-				vt = Mathf.Abs(vt - Player.dt);
-				velocityX = Mathf.Abs((targetPosition.x - transform.localPosition.x))/vt;
+				remainingTime = Mathf.Abs(remainingTime - Player.dt);
+				velocityX = Mathf.Abs((targetPosition.x - transform.localPosition.x))/remainingTime;
 			    velocityY = velocityY - gravatY*Player.dt;
 				if(targetPosition.x<transform.localPosition.x){
 					velocityX = -velocityX;

@@ -8,7 +8,7 @@ public class BossController : MonoBehaviour
 
 	private GameObject bloodUI;
 
-	private GameObject bossMod;
+	private GameObject bossModel;
 
 	private GameObject playingUI;
 
@@ -50,13 +50,13 @@ public class BossController : MonoBehaviour
         bossObj.transform.localScale = BOSS_Scale;
 
         // Character prefab 9 is the boss model; children 0 and 2 are hidden.
-        bossMod = (GameObject)Instantiate(Resources.Load("PrimitiveObjects/InGameCharacters/character"+9));
-        bossMod.transform.GetChild(0).gameObject.SetActive(false);
-		bossMod.transform.GetChild (2).gameObject.SetActive (false);
-        bossMod.transform.parent = bossObj.transform.GetChild(0);
-        bossMod.transform.localPosition = Vector3.zero;
-        bossMod.transform.localEulerAngles = new Vector3(0,-180,0);
-        bossMod.transform.localScale = Vector3.one;
+        bossModel = (GameObject)Instantiate(Resources.Load("PrimitiveObjects/InGameCharacters/character"+9));
+        bossModel.transform.GetChild(0).gameObject.SetActive(false);
+		bossModel.transform.GetChild (2).gameObject.SetActive (false);
+        bossModel.transform.parent = bossObj.transform.GetChild(0);
+        bossModel.transform.localPosition = Vector3.zero;
+        bossModel.transform.localEulerAngles = new Vector3(0,-180,0);
+        bossModel.transform.localScale = Vector3.one;
 
 		// Requires an active object named PlayingUI to parent the health bar.
 		playingUI = GameObject.Find("PlayingUI");

@@ -79,15 +79,15 @@ public class EventMarketBuy : MonoBehaviour
             else if (id == 2)
             {
                 int petID = transform.parent.GetChild(2).GetChild(1).GetComponent<PetBookSelfControl>().PetID;
-                Pet pet_1 = ServiceFactory.SharedFactory.GetPetDataService().GetPet(petID);
+                Pet pet = ServiceFactory.SharedFactory.GetPetDataService().GetPet(petID);
                 // If the pet is already owned, buying it raises its level instead of showing the
                 // new-card panel.
-                if (pet_1.owned)
+                if (pet.owned)
                 {
                     if (ServiceFactory.SharedFactory.GetPetDataService().CanGoToNextLevel(petID))
                     {
                         ServiceFactory.SharedFactory.GetPetDataService().BuyTargetPet(petID);
-                        ConmonPop.passShowSimpleMessage(this, pos, "你的" + pet_1.name + "已提升一级！", true);
+                        ConmonPop.passShowSimpleMessage(this, pos, "你的" + pet.name + "已提升一级！", true);
                     }
                     else
                     {
@@ -112,13 +112,13 @@ public class EventMarketBuy : MonoBehaviour
             else if (id == 3)
             {
                 int petID = transform.parent.GetChild(2).GetChild(1).GetComponent<PetBookSelfControl>().PetID;
-                Pet pet_2 = ServiceFactory.SharedFactory.GetPetDataService().GetPet(petID);
-                if (pet_2.owned)
+                Pet pet = ServiceFactory.SharedFactory.GetPetDataService().GetPet(petID);
+                if (pet.owned)
                 {
                     if (ServiceFactory.SharedFactory.GetPetDataService().CanGoToNextLevel(petID))
                     {
                         ServiceFactory.SharedFactory.GetPetDataService().BuyTargetPet(petID);
-                        ConmonPop.passShowSimpleMessage(this, pos, "你的" + pet_2.name + "已提升一级！", true);
+                        ConmonPop.passShowSimpleMessage(this, pos, "你的" + pet.name + "已提升一级！", true);
                     }
                     else
                     {

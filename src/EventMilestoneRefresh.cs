@@ -8,7 +8,7 @@ using UnityEngine;
 /// </summary>
 public class EventMilestoneRefresh : MonoBehaviour
 {
-    Vector3 initialPosition1;
+    Vector3 initialPosition;
     // Use this for initialization
     void Start()
     {
@@ -45,22 +45,22 @@ public class EventMilestoneRefresh : MonoBehaviour
 
     public void RefreshMilestone(EventInfo eventInstance, bool giveEventMarkPrize)
     {
-        initialPosition1 = new Vector3(-240, 2.7f, 0);
+        initialPosition = new Vector3(-240, 2.7f, 0);
         GameObject scaleList = transform.GetChild(0).gameObject;
         for (int i = 0; i < scaleList.transform.childCount; i++)
         {
             GameObject.Destroy(scaleList.transform.GetChild(i).gameObject);
         }
         scaleList.transform.DetachChildren();
-        // The 482-unit bar is split evenly across the markers. With 4 prizes, xo is 120.5 and the
-        // markers sit at x = -119.5, 1, 121.5 and 242.
-        float xo = 482f / eventInstance.eventLandMarkPrize.Count;
+        // The 482-unit bar is split evenly across the markers. With 4 prizes, markerSpacing is
+        // 120.5 and the markers sit at x = -119.5, 1, 121.5 and 242.
+        float markerSpacing = 482f / eventInstance.eventLandMarkPrize.Count;
         for (int i = 0; i < eventInstance.eventLandMarkPrize.Count; i++)
         {
             GameObject scaleMark = (GameObject)GameObject.Instantiate(Resources.Load("UI/Event/scaleMark"));
             scaleMark.name = eventInstance.eventLandMarkPrize[i].markCount.ToString();
             scaleMark.transform.parent = scaleList.transform;
-            scaleMark.transform.localPosition = new Vector3(initialPosition1.x + (i + 1) * xo, initialPosition1.y, initialPosition1.z);
+            scaleMark.transform.localPosition = new Vector3(initialPosition.x + (i + 1) * markerSpacing, initialPosition.y, initialPosition.z);
             scaleMark.transform.localScale = Vector3.one;
             Transform number = scaleMark.transform.GetChild(0);
             Transform complete = scaleMark.transform.GetChild(1);
@@ -180,11 +180,11 @@ public class EventMilestoneRefresh : MonoBehaviour
             {
                 preCount = preTask.targetCount;
             }
-            float gridA = currentTask.targetCount - preCount;
+            float segmentLength = currentTask.targetCount - preCount;
 
             // Adds the share of the current segment already covered. For example, with targets
             // 1000 and 2000, a current count of 1500 and 4 markers: 500/1000 * 0.25 = 0.125.
-            adProgressP = (currentCount - preCount) / gridA * (1f / length);
+            adProgressP = (currentCount - preCount) / segmentLength * (1f / length);
 
         }
         progressP += adProgressP;
@@ -218,21 +218,21 @@ public class EventMilestoneRefresh : MonoBehaviour
             {
 
                 int taskId = eventLocalService.GetEventTaskIdByEventId(eventInstance.eventId, i);
-                Task eventTask1 = ServiceFactory.SharedFactory.GetEventLocalService().GetAssignEventTask(taskId);
+                Task eventTask = ServiceFactory.SharedFactory.GetEventLocalService().GetAssignEventTask(taskId);
                 if (ServiceFactory.SharedFactory.GetTaskService().GetTaskIsComplete(taskId))
                 {
                     if (!ServiceFactory.SharedFactory.GetTaskService().GetTaskIsGetReward(taskId))
                     {
-                        for (int j = 0; j < eventTask1.rewards.Count; j++)
+                        for (int j = 0; j < eventTask.rewards.Count; j++)
                         {
-                            ServiceFactory.SharedFactory.GetRewardService().CollectReward(eventTask1.rewards[j].rewardType, eventTask1.rewards[j].rewardCount);
+                            ServiceFactory.SharedFactory.GetRewardService().CollectReward(eventTask.rewards[j].rewardType, eventTask.rewards[j].rewardCount);
                         }
                         ServiceFactory.SharedFactory.GetTaskService().OnKPIChanged(
                             TaskService.TARGET_TYPE_EVENT_PROGRSS_REWARD,
                             1);
                         ServiceFactory.SharedFactory.GetTaskService().SetTaskIsGetReward(taskId, true);
                         //给到领取里程碑奖励弹窗
-                        StartCoroutine(YieldShowCompleteMark(scaleList.transform.GetChild(i).gameObject, eventTask1, eventInstance.eventId));
+                        StartCoroutine(YieldShowCompleteMark(scaleList.transform.GetChild(i).gameObject, eventTask, eventInstance.eventId));
                         // Stops at the first reward granted, so any later claimed markers in the
                         // loop do not get their done icon turned on in this call.
                         break;

@@ -226,10 +226,10 @@ public class FlightStatus : MonoBehaviour {
 		}
 	}
 
-	public void UpdataEnergyIncreaseWithPercent(float num){
-		// Grows by a fraction of current energy, not the full bar: 0.4 with num 0.5 gives 0.6; no
+	public void UpdataEnergyIncreaseWithPercent(float percent){
+		// Grows by a fraction of current energy, not the full bar: 0.4 with percent 0.5 gives 0.6; no
 		// cap here.
-		energy +=  energy * num;
+		energy +=  energy * percent;
 	}
 
 	/// <summary>

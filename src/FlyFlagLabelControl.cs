@@ -36,14 +36,14 @@ public class FlyFlagLabelControl : MonoBehaviour
 		// Slides in from x -400 to centre in 0.3 seconds, stays 2 seconds, then slides out to x
 		// 400.
 		startTweener = HOTween.To (transform, 0.3f,new TweenParms ().Prop ("localPosition", targetPostion,false).Ease(EaseType.EaseOutQuad));
-		StartCoroutine (MileageLabelHide ());
+		StartCoroutine (FlyFlagLabelHide ());
 	}
 
 	/// <summary>
 	/// Repeated messages each start a separate hide, so an earlier one can slide out a newer label
 	/// early.
 	/// </summary>
-	IEnumerator MileageLabelHide(){
+	IEnumerator FlyFlagLabelHide(){
 		yield return new WaitForSeconds(2f);
 		endTweener = HOTween.To (transform, 0.3f,new TweenParms ().Prop ("localPosition", endPostion,false).Ease(EaseType.EaseInQuad));
 	}

@@ -299,25 +299,25 @@ public class GameDataService : IGameDataService
 			
 			cols = DeleteStringBlank.DeleteBlank(cols);
 
-			int topStar = int.Parse( cols[0] );
+			int quality = int.Parse( cols[0] );
 			
-			IDictionary<int, QualityLevelData> starLevelData = null;
-			dataForPetQualityLevel.TryGetValue(topStar, out starLevelData);
+			IDictionary<int, QualityLevelData> levelData = null;
+			dataForPetQualityLevel.TryGetValue(quality, out levelData);
 			
-			if(starLevelData == null){
-				starLevelData = new Dictionary<int, QualityLevelData> ();
-				dataForPetQualityLevel[topStar] = starLevelData;
+			if(levelData == null){
+				levelData = new Dictionary<int, QualityLevelData> ();
+				dataForPetQualityLevel[quality] = levelData;
 			}
 			
 			int level = int.Parse (cols [1]);
 			
-			if (starLevelData.ContainsKey(level)) {
+			if (levelData.ContainsKey(level)) {
 				Debug.LogError ("duplicated quality level data!!!");
 				continue;
 			}
 			
 			QualityLevelData qualityData = new QualityLevelData();
-			starLevelData [level] = qualityData;
+			levelData [level] = qualityData;
 			
 			qualityData.upgradeCost = int.Parse (cols [2]);
 			qualityData.upgradeCostType = cols [3];

@@ -147,8 +147,8 @@ public interface IUserInfoService
     void SetLastChallangeBallCoolDown(String cd);
 
     // Settings
-    void SetMusicStutas(int key);
-    void SetAudioStutas(int key);
+    void SetMusicStutas(int status);
+    void SetAudioStutas(int status);
 
     int GetMusicStutas();
     int GetAudioStutas();

@@ -64,8 +64,8 @@ public class PetService:IPetService
 		
 		
 		buyPetsData = new List<BuyPetData>();
-		TextAsset bundle = (TextAsset)Resources.Load("buyPetData"); 
-		string[] dataLines = bundle.text.Split ('\n');
+		TextAsset buyPetFile = (TextAsset)Resources.Load("buyPetData"); 
+		string[] dataLines = buyPetFile.text.Split ('\n');
 		
 		// Row 0 is a header, and the first blank line stops parsing, so rows after it are ignored.
 		for (int i = 1; i < dataLines.Length; i++)

@@ -66,13 +66,13 @@ public class ScoreMultipleDetailController : MonoBehaviour {
 		
 		GameObject item = scoreMultipleDetailController.transform.GetChild(3).GetChild(0).gameObject;
 		
-		int count = 0;
+		int nextRow = 0;
 
 		// A lineup slot of -1 means empty; row i always matches slot i, so rows can be hidden
 		// mid-list.
 		for(int i=0; i<lineup.Length; i++) {
 			if(lineup[i] != -1) {
-                count = i + 1;
+                nextRow = i + 1;
 				item.transform.GetChild(i).gameObject.SetActive(true);
 				
 				Card card = cardService.GetCard(lineup[i]);
@@ -104,15 +104,15 @@ public class ScoreMultipleDetailController : MonoBehaviour {
 			GetChild(3).GetChild(1).GetChild(1).gameObject;
 		// When the last card sits above row 2, the pet and tail block moves up into the row after
 		// it, nudged 8 units right. Example: cards in rows 0 and 1 put it where row 2 sits.
-		if(count < 3) {
+		if(nextRow < 3) {
 			petItem.transform.parent.position = item.
-				transform.GetChild(count).transform.position ;
+				transform.GetChild(nextRow).transform.position ;
 			
 			petItem.transform.parent.localPosition += new Vector3(8, 0, 0);
  		}
 
         UILabel skillDescription = scoreMultipleDetailController.transform.GetChild(3).GetChild(1).GetChild(5).GetComponent<UILabel>();
-        GameObject apropriateObject = scoreMultipleDetailController.transform.GetChild(3).GetChild(1).GetChild(6).gameObject;
+        GameObject badgeAnchor = scoreMultipleDetailController.transform.GetChild(3).GetChild(1).GetChild(6).gameObject;
 
         List<UIScroreAddData> list = ServiceFactory.SharedFactory.GetSkillService().GetPreGameScoreMultiplierDelta();
 
@@ -207,13 +207,13 @@ public class ScoreMultipleDetailController : MonoBehaviour {
         // The badge anchor follows the skill text, 15 units lower per skill line. Example: two
         // skills give an offset of -35 - 30 = -65.
         if (list == null)
-            apropriateObject.transform.localPosition = skillDescription.transform.localPosition + new Vector3(8, -50, 0);
+            badgeAnchor.transform.localPosition = skillDescription.transform.localPosition + new Vector3(8, -50, 0);
         else
-            apropriateObject.transform.localPosition = skillDescription.transform.localPosition + new Vector3(8, -35 - list.Count * 15, 0);
+            badgeAnchor.transform.localPosition = skillDescription.transform.localPosition + new Vector3(8, -35 - list.Count * 15, 0);
 
         #region PrizePanel的徽章
         GameObject rightBackPanel = scoreMultipleDetailController.transform.GetChild(3).GetChild(2).gameObject;
-        rightBackPanel.transform.position = apropriateObject.transform.position;
+        rightBackPanel.transform.position = badgeAnchor.transform.position;
         int level = badgeService.GetBadgeLevel();
         // Zero or negative badge level shows the no-badge child instead of the name and
         // multiplier.
@@ -228,8 +228,8 @@ public class ScoreMultipleDetailController : MonoBehaviour {
             // The name lookup takes level - 1 while the multiplier takes level; the two calls use
             // different indexing.
             rightBackPanel.transform.GetChild(0).GetChild(0).GetComponent<UILabel>().text = badgeService.GetNextBadgeName(level - 1);
-            float score = badgeService.GetBadgeScoreMultiple(level);
-            rightBackPanel.transform.GetChild(0).GetChild(2).GetComponent<UILabel>().text = "x" + score.ToString("f1");
+            float badgeScoreMultiple = badgeService.GetBadgeScoreMultiple(level);
+            rightBackPanel.transform.GetChild(0).GetChild(2).GetComponent<UILabel>().text = "x" + badgeScoreMultiple.ToString("f1");
         }
         #endregion
 

@@ -10,14 +10,14 @@ public class SeerMarketStaticDisplay : MonoBehaviour {
 		
 		for(int i = 0; i< list.Count;i++)
 		{
-			SeerMarketData msg = list[i] as SeerMarketData;
+			SeerMarketData data = list[i] as SeerMarketData;
 			GameObject oneItem = transform.GetChild(i).gameObject;
 	
-            oneItem.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = "￥" + msg.price.ToString();
-			oneItem.transform.GetChild(1).gameObject.GetComponent<UILabel>().text = msg.desc;
+            oneItem.transform.GetChild(0).gameObject.GetComponent<UILabel>().text = "￥" + data.price.ToString();
+			oneItem.transform.GetChild(1).gameObject.GetComponent<UILabel>().text = data.desc;
 			if(i>=2)
 			{
-                oneItem.transform.GetChild(2).GetChild(0).GetComponent<UILabel>().text = "￥" + msg.price.ToString();
+                oneItem.transform.GetChild(2).GetChild(0).GetComponent<UILabel>().text = "￥" + data.price.ToString();
 			}
 			
 		}

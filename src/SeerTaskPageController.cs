@@ -55,14 +55,14 @@ public class SeerTaskPageController : MonoBehaviour
 		IList<Task> dailyTasks = taskService.GetTodayDailyTasks ();
 		
 		// 删除原来的任务
-		GameObject taskrow = dailyTaskList.transform.GetChild (0).GetChild (0).gameObject;
+		GameObject taskRowParent = dailyTaskList.transform.GetChild (0).GetChild (0).gameObject;
 		// Destroy only takes effect at frame end, so DetachChildren is what keeps the old rows
 		// from being counted or indexed during the rebuild below.
-		if (taskrow.transform.childCount > 0) {
-			for (int i = 0; i < taskrow.transform.childCount; i++) {
-				Destroy (taskrow.transform.GetChild (i).gameObject);
+		if (taskRowParent.transform.childCount > 0) {
+			for (int i = 0; i < taskRowParent.transform.childCount; i++) {
+				Destroy (taskRowParent.transform.GetChild (i).gameObject);
 			}
-			taskrow.transform.DetachChildren (); // 释放子控件
+			taskRowParent.transform.DetachChildren (); // 释放子控件
 		}
 		
 		// 有任务生成新的任务
@@ -73,7 +73,7 @@ public class SeerTaskPageController : MonoBehaviour
 				// keep reward icon at 0, description 1, counter 2, bars 3 and 4, buttons 5 and
 				// count 6.
 				GameObject seerTaskRow = (GameObject)Instantiate (Resources.Load ("SeerUIPrefabs/SeerTaskRow"));
-				seerTaskRow.transform.parent = taskrow.transform;
+				seerTaskRow.transform.parent = taskRowParent.transform;
 				seerTaskRow.transform.localPosition = new Vector3 (dailyTaskRowInitialPosition.x, dailyTaskRowInitialPosition.y - (i * dailyTaskRowIntravelY), dailyTaskRowInitialPosition.z);
 				seerTaskRow.transform.localScale = Vector3.one;
 				

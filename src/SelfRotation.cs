@@ -8,8 +8,8 @@ public class SelfRotation : MonoBehaviour {
 		if(isStartRandomZ){
 			// Gives a starting Z angle of 1 to 179 degrees, since the integer Range excludes its
 			// upper bound.
-			int rotation=Random.Range(1,180);
-			transform.localEulerAngles=new Vector3(0,0,rotation);
+			int angleZ=Random.Range(1,180);
+			transform.localEulerAngles=new Vector3(0,0,angleZ);
 		}
 	}
 	

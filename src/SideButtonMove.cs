@@ -41,9 +41,9 @@ public class SideButtonMove : MonoBehaviour {
 	
 	public void showSidePanelComplete() {
 		// Unread count is unread system mail plus every friend mail, read or not.
-		int no = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() +
+		int unreadCount = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() +
             ServiceFactory.SharedFactory.GetMailService().GetFriendMails().Count;
-		if(no > 0){
+		if(unreadCount > 0){
 			// While open, the hint sits on the mail button (child 2's first child); while closed,
 			// child 5 carries it instead.
 			transform.GetChild(2).GetChild(0).gameObject.SetActive(true);
@@ -56,9 +56,9 @@ public class SideButtonMove : MonoBehaviour {
 	}
 	
 	public void hideSidePanelComplete() {
-		int no = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() +
+		int unreadCount = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() +
             ServiceFactory.SharedFactory.GetMailService().GetFriendMails().Count;
-		if(no > 0){
+		if(unreadCount > 0){
 			transform.GetChild(5).gameObject.SetActive(true);
 		}else{
 			transform.GetChild(5).gameObject.SetActive(false);

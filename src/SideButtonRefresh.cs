@@ -18,7 +18,7 @@ public class SideButtonRefresh : MonoBehaviour {
 	/// </summary>
 	void RefreshSideButton() {
 		// The count is computed here but not applied to any widget.
-		int no = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() +
+		int unreadCount = ServiceFactory.SharedFactory.GetMailService().GetSystemMailNotReadCount() +
             ServiceFactory.SharedFactory.GetMailService().GetFriendMails().Count;
 	}
 }

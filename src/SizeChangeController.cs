@@ -32,15 +32,14 @@ public class SizeChangeController : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The parameters are scale factors despite their names; the three steps run in order, e.g. 0.3
-	/// s to 1.2, then 0.2 s to 1, then 0.1 s to 0.
+	/// The three steps run in order, e.g. 0.3 s to 1.2, then 0.2 s to 1, then 0.1 s to 0.
 	/// </summary>
-	private void StartTweenThreeTimes (float timeA, float positonA, float timeB, float positonB, float timeC, float positonC)
+	private void StartTweenThreeTimes (float timeA, float scaleA, float timeB, float scaleB, float timeC, float scaleC)
 	{
 		Sequence mySequence = new Sequence (new SequenceParms ().Loops (1));
-		mySequence.Append (HOTween.To (transform, timeA, new TweenParms ().Prop ("localScale", new Vector3 (positonA, positonA, positonA), false).Ease (EaseType.EaseOutCubic)));
-		mySequence.Append (HOTween.To (transform, timeB, new TweenParms ().Prop ("localScale", new Vector3 (positonB, positonB, positonB), false).Ease (EaseType.EaseInCubic)));
-		mySequence.Append (HOTween.To (transform, timeC, new TweenParms ().Prop ("localScale", new Vector3 (positonC, positonC, positonC), false).Ease (EaseType.EaseInCubic)));
+		mySequence.Append (HOTween.To (transform, timeA, new TweenParms ().Prop ("localScale", new Vector3 (scaleA, scaleA, scaleA), false).Ease (EaseType.EaseOutCubic)));
+		mySequence.Append (HOTween.To (transform, timeB, new TweenParms ().Prop ("localScale", new Vector3 (scaleB, scaleB, scaleB), false).Ease (EaseType.EaseInCubic)));
+		mySequence.Append (HOTween.To (transform, timeC, new TweenParms ().Prop ("localScale", new Vector3 (scaleC, scaleC, scaleC), false).Ease (EaseType.EaseInCubic)));
 		mySequence.Play ();
 	}
 }

@@ -63,41 +63,41 @@ public class ToolTimerController : MonoBehaviour
 	public void CreatNewToolCountDown(Notification notif){
 
 		// Set by the branches below; a type none of them matches has no icon and no timer.
-		GameObject notificationObj = null;
+		GameObject iconObj = null;
 
 
 		TOOL_TYPE tooltype = (TOOL_TYPE)(System.Enum.Parse(typeof(TOOL_TYPE),notif.data["ToolType"].ToString()));
 		if(tooltype == TOOL_TYPE.DOULE_COIN){
-			notificationObj =doublieCoinObj;
+			iconObj =doublieCoinObj;
 		}else if(tooltype == TOOL_TYPE.MAGNET){
-			notificationObj =magnetObj;
+			iconObj =magnetObj;
 		}else if(tooltype == TOOL_TYPE.ENLARGE){
-			notificationObj =enlargeObj;
+			iconObj =enlargeObj;
 		}else if(tooltype == TOOL_TYPE.SHIELD){
-			notificationObj =shiledObj;
+			iconObj =shiledObj;
 		}
-		if (notificationObj == null) {
+		if (iconObj == null) {
 			return;
 		}
 		
-		if (!notificationObj.activeSelf) {
-			notificationObj.SetActive (true);
+		if (!iconObj.activeSelf) {
+			iconObj.SetActive (true);
 			int count = calculateCount ();
 			// Counts icons after this one is activated, so the first goes to y=393, the second to
 			// 277 (393 - 116), and so on.
-			notificationObj.transform.localPosition = new Vector3 (initalPositionX, initalPositionY - spaceY * (count -1 ), 0);
+			iconObj.transform.localPosition = new Vector3 (initalPositionX, initalPositionY - spaceY * (count -1 ), 0);
 			// A running counter names the icon by the order it was activated.
-			notificationObj.name = index.ToString();
+			iconObj.name = index.ToString();
 
 		} else {
 			// When the icon is already showing, it keeps its place and only child 3 is hidden
 			// before the countdown restarts.
-			notificationObj.transform.GetChild (3).gameObject.SetActive (false);
+			iconObj.transform.GetChild (3).gameObject.SetActive (false);
 		}
 		
 		float toolDurationTime = myToolService.GetToolDuration (tooltype);
 		Debug.Log ("<color=red>ToolDuration</color> " + toolDurationTime);
-		notificationObj.GetComponent<ToolTimerSelfControl> ().StartCountDown (toolDurationTime);
+		iconObj.GetComponent<ToolTimerSelfControl> ().StartCountDown (toolDurationTime);
 		index ++;
 	}
 

@@ -11,7 +11,7 @@ public abstract class UI3dDragSliderManager : MonoBehaviour {
 	public float itemWidth = 125;
 	int cureentIndex;
 	List<GameObject> allCardGameObjs = new List<GameObject>();
-	public abstract void SetModelLayer(GameObject model, GameObject parentIndex);
+	public abstract void SetModelLayer(GameObject model, GameObject sliderItem);
 	// Use this for initialization
 	void Start () {
 
@@ -23,34 +23,34 @@ public abstract class UI3dDragSliderManager : MonoBehaviour {
 		if(int.Parse(go.name) != cureentIndex)
 		{
 			cureentIndex = int.Parse(go.name);
-			DisAbleModel(cureentIndex);
+			ShowBigModel(cureentIndex);
 		}
 		
 		
 	}
 	
 	
-	void DisAbleModel(int index)
+	void ShowBigModel(int index)
 	{
 		//初始化大模型
 		if(bigmodelParentParent.transform.childCount>0)
 		{
 			Destroy(bigmodelParentParent.transform.GetChild(0).gameObject);
 		}
-		GameObject obj1 = Instantiate(Resources.Load(dragOffsetPrefabItemNames[index].offsetPrefabName)) as GameObject;
-		obj1.transform.parent = bigmodelParentParent.transform;
+		GameObject offsetObj = Instantiate(Resources.Load(dragOffsetPrefabItemNames[index].offsetPrefabName)) as GameObject;
+		offsetObj.transform.parent = bigmodelParentParent.transform;
 		if(dragOffsetPrefabItemNames[index].offsetPrefabName == "UI/Homepage/AtiedaFront")
 		{
-			obj1.transform.localPosition = new Vector3(0,25,0); 
+			offsetObj.transform.localPosition = new Vector3(0,25,0); 
 		}else if(dragOffsetPrefabItemNames[index].offsetPrefabName == "UI/Homepage/KaluluFront")
 		{
-			obj1.transform.localPosition = new Vector3(-12,-25,0); 
+			offsetObj.transform.localPosition = new Vector3(-12,-25,0); 
 		}else{
-			obj1.transform.localPosition = Vector3.zero; 
+			offsetObj.transform.localPosition = Vector3.zero; 
 		}
-		obj1.transform.localScale = Vector3.one;
+		offsetObj.transform.localScale = Vector3.one;
 		GameObject childHead = Instantiate(Resources.Load(dragOffsetPrefabItemNames[index].modelPrefabName)) as GameObject;
-		childHead.transform.parent = obj1.transform.GetChild(0).transform;
+		childHead.transform.parent = offsetObj.transform.GetChild(0).transform;
 		childHead.transform.localPosition = new Vector3(0,0,0);
 		childHead.transform.localScale = bigModelScale;
 		SetModelLayer(childHead,allCardGameObjs[index]);
@@ -74,10 +74,10 @@ public abstract class UI3dDragSliderManager : MonoBehaviour {
 			}
 		}
 	}
-	public void InitPanel(int midCount)
+	public void InitPanel(int midIndex)
 	{
 		modelParentPrefab.gameObject.SetActive(false);
-		cureentIndex = midCount;
+		cureentIndex = midIndex;
 		
 		for(int i = 0; i< dragOffsetPrefabItemNames.Keys.Count;i++)
 		{
@@ -107,7 +107,7 @@ public abstract class UI3dDragSliderManager : MonoBehaviour {
 
 		}
 		
-		DisAbleModel(cureentIndex);
+		ShowBigModel(cureentIndex);
 		centerchild.onCenter = OnCenterFinished;
 
 	}

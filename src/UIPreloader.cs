@@ -242,16 +242,16 @@ public class UIPreloader : MonoBehaviour
                 EventInfo myEventInfo = ServiceFactory.SharedFactory.GetEventLocalService().GetAssignEventInfo(eventId);
                 if (ServiceFactory.SharedFactory.GetEventLocalService().GetEventStatus(myEventInfo) == EventStatus.OPEN && isEventCanGoToRankPage)
                 {
-                    Hashtable passData = new Hashtable();
-                    passData.Add(EventPageActiveController.EVENT_ID_KEY, eventId);
-                    passData.Add(NavigationController.CURRENT_NAVIGATION_KEY, NavigationStep.EVENT_DETAIL_PAGE);
-                    NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, passData);
+                    Hashtable detailPageData = new Hashtable();
+                    detailPageData.Add(EventPageActiveController.EVENT_ID_KEY, eventId);
+                    detailPageData.Add(NavigationController.CURRENT_NAVIGATION_KEY, NavigationStep.EVENT_DETAIL_PAGE);
+                    NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, detailPageData);
 
-                    Hashtable passdata = new Hashtable();
-                    passdata.Add(EventPageActiveController.EVENT_ID_KEY, eventId);
-                    passdata.Add(EventRankPanelActiveController.EVENT_RANK_PAGE_MODE_KEY, EventRankMode.RETURN);
-                    passdata.Add(NavigationController.CURRENT_NAVIGATION_KEY, NavigationStep.EVENT_RANK_PAGE);
-                    NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, passdata);
+                    Hashtable rankPageData = new Hashtable();
+                    rankPageData.Add(EventPageActiveController.EVENT_ID_KEY, eventId);
+                    rankPageData.Add(EventRankPanelActiveController.EVENT_RANK_PAGE_MODE_KEY, EventRankMode.RETURN);
+                    rankPageData.Add(NavigationController.CURRENT_NAVIGATION_KEY, NavigationStep.EVENT_RANK_PAGE);
+                    NotificationCenter.DefaultCenter.PostNotification(this, NotificationConstant.UI_NAVIGATION_PAGE_SHOW, rankPageData);
                     // Reset after the rank page is pushed, so later detail pages open in normal
                     // mode.
                     EventLocalService.isNormalDetailPage = true;

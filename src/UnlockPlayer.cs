@@ -25,12 +25,12 @@ public class UnlockPlayer : MonoBehaviour {
 	public void RefreshPrice(){
 		int ids = ServiceFactory.SharedFactory.GetCardService().GetSelecTedDeafultCardID();
 		Card card = ServiceFactory.SharedFactory.GetCardService ().GetCard(ids);
-		UILabel lab1 = transform.parent.GetChild(7).GetChild(0).GetComponent<UILabel>();
-		UILabel lab2 = transform.GetChild (7).GetChild (1).GetComponent<UILabel>();
+		UILabel panelPriceLabel = transform.parent.GetChild(7).GetChild(0).GetComponent<UILabel>();
+		UILabel unlockPriceLabel = transform.GetChild (7).GetChild (1).GetComponent<UILabel>();
 		
 		PlayerUpgradeInfo info =  ServiceFactory.SharedFactory.GetGameDataService().GetPlayerUpgradeInfoByPlayerId(card.characterId);
-		lab1.text =  "￥" +  info.levelInfoList[0].levelCost;	
-		lab2.text =  "￥" +  info.levelInfoList[0].levelCost;	
+		panelPriceLabel.text =  "￥" +  info.levelInfoList[0].levelCost;	
+		unlockPriceLabel.text =  "￥" +  info.levelInfoList[0].levelCost;	
 	}
 
     public void UnlockPlayerClick() {

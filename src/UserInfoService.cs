@@ -191,14 +191,14 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 		}
 	}
 
-	public void SetMusicStutas (int key)
+	public void SetMusicStutas (int status)
 	{
-		PlayerPrefs.SetInt ("AUDIOMUSIC", key,true);
+		PlayerPrefs.SetInt ("AUDIOMUSIC", status,true);
 	}
 
-	public void SetAudioStutas (int key)
+	public void SetAudioStutas (int status)
 	{
-		PlayerPrefs.SetInt ("AUDIO", key,true);
+		PlayerPrefs.SetInt ("AUDIO", status,true);
 	}
 
 	public int GetMusicStutas ()
@@ -507,10 +507,10 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 		return currentCDFreeCoinPetTime;
 	}
 	
-	public void SetCooldown(string TimeType, string time)
+	public void SetCooldown(string cooldownKey, string time)
 	{
-		// Whatever string is passed as TimeType is used directly as the storage key.
-		PlayerPrefs.SetString(TimeType, time, false);
+		// Whatever string is passed as cooldownKey is used directly as the storage key.
+		PlayerPrefs.SetString(cooldownKey, time, false);
 	}
 
 	public void AddFreeCoinCardCount (int delta, bool type)
@@ -899,13 +899,13 @@ public class UserInfoService : MonoBehaviour, IUserInfoService
 
 		List<UIScroreAddData> uiScroreAddDatas = ServiceFactory.SharedFactory.GetSkillService ().GetPreGameScoreMultiplierDelta ();
 		if (uiScroreAddDatas != null) {
-			foreach(UIScroreAddData ban in uiScroreAddDatas){
-				if(ban.uiScroreAddCount != 0){
-					itemScoreMultiplier += ban.uiScroreAddCount;
+			foreach(UIScroreAddData scoreAddData in uiScroreAddDatas){
+				if(scoreAddData.uiScroreAddCount != 0){
+					itemScoreMultiplier += scoreAddData.uiScroreAddCount;
 				}
 				
-				if(ban.uiScroreAddPercent != 0){
-					finalScoreMultiplier += ban.uiScroreAddPercent;
+				if(scoreAddData.uiScroreAddPercent != 0){
+					finalScoreMultiplier += scoreAddData.uiScroreAddPercent;
 				}
 			}
 		}

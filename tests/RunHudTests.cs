@@ -252,7 +252,7 @@ public class RunHudTests : GameTest
 		var flag = Scene("Flag", "Flag : FlyFlagLabelControl\n  Label : UILabel\n").transform;
 		var result = Scene("Result", "Result : UILabel, ResultScore\n").GetComponent<UILabel>();
 		Host.Frame();
-		float k = 1.5f / 0.5633803f;   // the 960x640 screen's aspect over the reference one
+		float aspectScale = 1.5f / 0.5633803f;   // the 960x640 screen's aspect over the reference one
 		Post(NotificationConstant.INGAME_NEW_DISTANCE_REACHED);
 		Post(NotificationConstant.INGAME_FLY_FLAGE_MESSAGE, new Hashtable { { FlyFlagLabelControl.FLY_FLAG_MESSAGE, "hi" } });
 		Assert.Equal("500米", mileage.GetChild(0).GetComponent<UILabel>().text);
@@ -260,12 +260,12 @@ public class RunHudTests : GameTest
 		Assert.Equal(new Vector3(-400, 160, 0), flag.localPosition);
 		Assert.Equal("得分:10", result.text);   // 1200 in 120 steps
 		Host.RunSeconds(0.5f);
-		Near(new Vector3(k * 278, 160, 0), mileage.localPosition);
+		Near(new Vector3(aspectScale * 278, 160, 0), mileage.localPosition);
 		Near(new Vector3(0, 160, 0), flag.localPosition);
 		Host.RunSeconds(2.5f);
 		Near(new Vector3(400, 160, 0), flag.localPosition);
 		Host.RunSeconds(0.5f);
-		Near(new Vector3(k * -100, 300, 0), mileage.localPosition);
+		Near(new Vector3(aspectScale * -100, 300, 0), mileage.localPosition);
 		Post(NotificationConstant.INGAME_NEW_DISTANCE_REACHED);
 		Assert.Equal("1000米", mileage.GetChild(0).GetComponent<UILabel>().text);
 		Assert.Equal("得分:1200", result.text);
