@@ -138,7 +138,7 @@ public class UnlockPlayer : MonoBehaviour {
                 type == PayItemType.UPGRADEMAXKLL ||
                 type == PayItemType.UPGRADEMAXSXX)
         {
-            if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == GameModeService.UI_MODE)
+            if (ServiceFactory.SharedFactory.GetGameModeService().GetCurrentGameMode() == 1)
             {
                 ServiceFactory.SharedFactory.GetCardService().PlayerUpgradeMaxLevel(payCard.characterId);
                 transform.parent.parent.parent.parent.parent.GetComponent<SeerRefreshCardInfo>().InitLableData(payCard);
